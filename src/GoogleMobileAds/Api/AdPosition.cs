@@ -1,0 +1,15 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Screen anchors for a banner.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top,
+        Bottom,
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight
+    }
+}

@@ -1,0 +1,12 @@
+namespace LegacySystem.IO
+{
+	/// <summary>
+	/// Empty placeholder type with no members.
+	/// </summary>
+	public class File
+	{
+		public File()
+		{
+		}
+	}
+}

@@ -1,0 +1,86 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace MiniGame.MemoryGame
+{
+	public class ControllerCheck : MonoBehaviour
+	{
+		public ControllerCheck()
+		{
+		}
+
+		/// <summary>
+		/// Clicks count only while the panel is in its answer phase (after the flash sequence sets
+		/// wait).
+		/// </summary>
+		public void OnClick()
+		{
+			if (ControllerPanel.wait)
+			{
+				ControllerCheck.checkTips = true;
+				// stt is true only for tiles chosen in CreateMap; a correct tile is disabled so it
+				// cannot be counted twice.
+				if (this.stt)
+				{
+					ControllerCheck.i++;
+					Button component = base.transform.GetComponent<Button>();
+					component.image.sprite = this.mtSoi;
+					component.enabled = false;
+					SoundManager.instance.play_soundClick();
+				}
+				else
+				{
+					// A wrong pick stops the countdown at once; game over follows one second
+					// later.
+					ControllerPanel.checkStt = false;
+					Button component = base.transform.GetComponent<Button>();
+					component.image.sprite = this.sFail;
+					SoundManager.instance.play_soundLose();
+					base.StartCoroutine(this.waitFail());
+				}
+				// Checked after every click, so the last correct tile of a round triggers the next
+				// level.
+				if (ControllerCheck.i == ControllerPanel.find)
+				{
+					ControllerPanel.checkStt = false;
+					SoundManager.instance.play_soundWin();
+					base.StartCoroutine(this.waitNext());
+				}
+			}
+		}
+
+		private IEnumerator waitNext()
+		{
+			yield return new WaitForSeconds(1f);
+			Transform parent = base.transform.parent;
+			parent.GetComponent<ControllerPanel>().loadNext();
+			ControllerMenu.instance.UpdateScore();
+			yield break;
+		}
+
+		private IEnumerator waitFail()
+		{
+			yield return new WaitForSeconds(1f);
+			Transform parent = base.transform.parent;
+			ControllerMenu.instance.GameOver();
+			yield break;
+		}
+
+		/// <summary>
+		/// Shared count of correct picks this round; ControllerPanel resets it to 0 for each new
+		/// map.
+		/// </summary>
+		public static int i;
+
+		public static bool checkTips;
+
+		public bool stt;
+
+		public Sprite mtCuu;
+
+		public Sprite mtSoi;
+
+		public Sprite sFail;
+	}
+}

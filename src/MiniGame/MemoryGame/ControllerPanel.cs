@@ -1,0 +1,321 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace MiniGame.MemoryGame
+{
+	public class ControllerPanel : MonoBehaviour
+	{
+		public ControllerPanel()
+		{
+		}
+
+		private void Start()
+		{
+			GlobalVariableMiniGame.isPlayMiniGame = true;
+			this.tmpCol = 3;
+			ControllerPanel.find = 3;
+			ControllerCheck.i = 0;
+			this.CreateMap(this.tmpCol, ControllerPanel.find);
+			this.isOutOftime = false;
+		}
+
+		/// <summary>
+		/// Time scale follows the shared play flag every frame, so any pause elsewhere freezes this
+		/// game's coroutines too.
+		/// </summary>
+		private void Update()
+		{
+			if (!GlobalVariableMiniGame.isPlayMiniGame)
+			{
+				Time.timeScale = 0f;
+			}
+			else
+			{
+				Time.timeScale = 1f;
+			}
+			// Shows how many tiles remain to be found, e.g. find 5 with 2 picked gives " 3 ".
+			this.tFind.text = " " + (ControllerPanel.find - ControllerCheck.i).ToString() + " ";
+			if (ControllerPanel.wait)
+			{
+				if (ControllerCheck.checkTips)
+				{
+					this.goTipsGame.SetActive(false);
+					if (ControllerCheck.i == ControllerPanel.find)
+					{
+						ControllerPanel.checkStt = false;
+						this.nextMap.SetActive(true);
+						base.StartCoroutine(this.Rotate(this.nextMap.transform, 2f, 90f));
+					}
+				}
+				this.goTipsGame.SetActive(false);
+			}
+			this.sTime.value = this.timeCountDown;
+			if (ControllerPanel.checkStt)
+			{
+				// The timer only runs once tiles have flashed and checkStt is set; otherwise it
+				// holds its value.
+				this.timeCountDown -= Time.deltaTime;
+			}
+			else
+			{
+				this.timeCountDown = this.timeCountDown;
+			}
+			if (this.timeCountDown > 0f)
+			{
+				string text = this.timeCountDown.ToString();
+				// Shows only the first character of the float, so 4.73 shows "4"; below 1 it shows
+				// "0".
+				this.tTime.text = text[0].ToString();
+				return;
+			}
+			// isOutOftime makes GameOver fire once, not every frame after the timer hits zero.
+			if (this.isOutOftime)
+			{
+				return;
+			}
+			if (!this.isOutOftime)
+			{
+				this.isOutOftime = true;
+			}
+			ControllerMenu.instance.GameOver();
+		}
+
+		/// <summary>
+		/// Builds a tmp×tmp grid and picks findOk distinct tiles to remember; findOk must not
+		/// exceed tmp*tmp or the pick loop never ends.
+		/// </summary>
+		public void CreateMap(int tmp, int findOk)
+		{
+			ControllerPanel.wait = false;
+			ControllerPanel.checkStt = false;
+			// Time allowed equals tiles to find, one second each, e.g. 5 tiles gives 5 seconds.
+			this.timeCountDown = (float)findOk;
+			this.sTime.maxValue = (float)ControllerPanel.find;
+			// Cells fill the panel width less 150 units, e.g. 750 wide with 3 columns gives
+			// 200-unit cells.
+			this.sizePanel = base.GetComponent<RectTransform>().sizeDelta.x - 150f;
+			this.cellSize = this.sizePanel / (float)tmp;
+			base.GetComponent<GridLayoutGroup>().constraintCount = tmp;
+			base.GetComponent<GridLayoutGroup>().cellSize = new Vector2(this.cellSize, this.cellSize);
+			this.sizeMap = tmp * tmp;
+			for (int i = 0; i < this.sizeMap; i++)
+			{
+				GameObject gameObject = Object.Instantiate<GameObject>(this.goPosts, base.transform.position, Quaternion.identity);
+				gameObject.transform.parent = base.transform;
+				gameObject.GetComponent<RectTransform>().localScale = new Vector3(0.8f, 0.8f, 0.8f);
+				gameObject.GetComponent<ControllerCheck>().stt = false;
+				gameObject.GetComponent<Button>().enabled = true;
+				base.StartCoroutine(this.Rotate(gameObject.transform, 2f, 90f));
+			}
+			this.listRandom.Clear();
+			this.indexP = new int[this.sizeMap];
+			for (int j = 0; j < this.sizeMap; j++)
+			{
+				this.indexP[j] = j;
+				this.listRandom.Add(j);
+			}
+			this.p = new int[findOk];
+			int num = 0;
+			for (int k = 0; k < this.p.Length; k++)
+			{
+				this.p[k] = -1;
+			}
+			// Each pick is removed from listRandom, so chosen indices are always distinct.
+			while (num < findOk)
+			{
+				for (int l = 0; l < this.p.Length; l++)
+				{
+					this.r = Random.Range(0, this.listRandom.Count);
+					this.r = this.listRandom[this.r];
+					if (this.p[l] == -1)
+					{
+						num++;
+						this.p[l] = this.r;
+						this.listRandom.Remove(this.r);
+					}
+				}
+			}
+			base.StartCoroutine(this.changeColor());
+		}
+
+		/// <summary>
+		/// Destroy takes effect at end of frame, so old tiles still count as children while
+		/// CreateMap adds the new ones.
+		/// </summary>
+		private IEnumerator DeleteMap()
+		{
+			int xh = 0;
+			while (xh < base.transform.childCount)
+			{
+				GameObject bt = base.transform.GetChild(xh).gameObject;
+				Object.Destroy(bt);
+				xh++;
+			}
+			yield return new WaitForEndOfFrame();
+			yield break;
+		}
+
+		/// <summary>
+		/// Spins the tile about Y for the given time, then snaps it flat; null checks cover tiles
+		/// destroyed mid-spin.
+		/// </summary>
+		private IEnumerator Rotate(Transform tf, float time, float speed)
+		{
+			float y = tf.transform.eulerAngles.y;
+			while (time > 0f)
+			{
+				time -= Time.deltaTime;
+				y -= speed * Time.deltaTime;
+				if (tf != null)
+				{
+					tf.rotation = Quaternion.Euler(0f, y, 0f);
+				}
+				if (time <= 0f && tf != null)
+				{
+					tf.rotation = Quaternion.Euler(0f, 0f, 0f);
+				}
+				yield return new WaitForEndOfFrame();
+			}
+			yield break;
+		}
+
+		/// <summary>
+		/// Shows the target tiles, swaps them for a second, then hides them; clicks open only after
+		/// that, and the timer a second later.
+		/// </summary>
+		private IEnumerator changeColor()
+		{
+			for (int i = 0; i < this.p.Length; i++)
+			{
+				// Child indices are taken right after creation, so they assume the new tiles sit
+				// in the same order as p.
+				Button bt = base.transform.GetChild(this.p[i]).GetComponent<Button>();
+				bt.image.sprite = this.mtCuu;
+			}
+			yield return new WaitForSeconds(1f);
+			for (int i = 0; i < this.p.Length; i++)
+			{
+				Button bt = base.transform.GetChild(this.p[i]).GetComponent<Button>();
+				bt.image.sprite = this.mtSoi;
+			}
+			yield return new WaitForSeconds(1f);
+			for (int i = 0; i < this.p.Length; i++)
+			{
+				Button bt = base.transform.GetChild(this.p[i]).GetComponent<Button>();
+				bt.image.sprite = this.mtCuu;
+				GameObject go = base.transform.GetChild(this.p[i]).gameObject;
+				go.GetComponent<ControllerCheck>().stt = true;
+			}
+			ControllerPanel.wait = true;
+			yield return new WaitForSeconds(1f);
+			ControllerPanel.checkStt = true;
+			yield break;
+		}
+
+		public void loadFail()
+		{
+			this.checkGO++;
+			if (this.checkGO != 0 && this.checkGO % 10 == 0)
+			{
+				this.checkGO = 0;
+			}
+			ControllerPanel.checkStt = false;
+			this.timeCountDown = (float)(ControllerPanel.find + 1);
+			ControllerCheck.i = 0;
+			base.StartCoroutine(this.DeleteMap());
+			this.CreateMap(this.tmpCol, ControllerPanel.find);
+		}
+
+		public void loadNext()
+		{
+			this.nextMap.SetActive(false);
+			// When find reaches (cols-1)², the grid grows one column, e.g. 4 tiles on 3×3 moves to
+			// 5 tiles on 4×4.
+			if (ControllerPanel.find == (this.tmpCol - 1) * (this.tmpCol - 1))
+			{
+				this.tmpCol++;
+				ControllerPanel.find++;
+				base.StartCoroutine(this.DeleteMap());
+				this.CreateMap(this.tmpCol, ControllerPanel.find);
+				ControllerCheck.i = 0;
+				return;
+			}
+			ControllerPanel.find++;
+			base.StartCoroutine(this.DeleteMap());
+			this.CreateMap(this.tmpCol, ControllerPanel.find);
+			ControllerCheck.i = 0;
+		}
+
+		public void reload()
+		{
+			this.checkGO++;
+			if (this.checkGO != 0 && this.checkGO % 5 == 0)
+			{
+				this.checkGO = 0;
+			}
+			this.tmpCol = 3;
+			ControllerPanel.find = 3;
+			base.StartCoroutine(this.DeleteMap());
+			this.CreateMap(this.tmpCol, ControllerPanel.find);
+			ControllerCheck.i = 0;
+		}
+
+		public GameObject goPosts;
+
+		public int[] indexP;
+
+		public List<int> listRandom = new List<int>();
+
+		private int[] p;
+
+		private int r;
+
+		private float cellSize;
+
+		private float sizePanel;
+
+		private int findTmp;
+
+		public int tmpCol = 3;
+
+		public GameObject nextMap;
+
+		public static bool checkNextMap;
+
+		public static bool wait;
+
+		public Text tTime;
+
+		private float timeCountDown;
+
+		public static bool checkStt;
+
+		public GameObject goPlay;
+
+		public GameObject goTipsGame;
+
+		private int sizeMap;
+
+		public Slider sTime;
+
+		public Text tFind;
+
+		private float tmptime;
+
+		private bool isOutOftime;
+
+		public static int find = 3;
+
+		public GameObject goGame;
+
+		private int checkGO;
+
+		public bool checkDel;
+
+		public Sprite mtSoi;
+
+		public Sprite mtCuu;
+	}
+}
