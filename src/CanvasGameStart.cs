@@ -21,7 +21,7 @@ public class CanvasGameStart : MonoBehaviour {
 
 	public void BtnPlay_Onclick()
 	{
-		
+		canvasGameStart.SetActive (false);
 	}
 
 	public void BtnMiniGames_Onclick()
@@ -41,6 +41,6 @@ public class CanvasGameStart : MonoBehaviour {
 
 	public void BtnFacebook_Onclick()
 	{
-
+		Application.OpenURL ("https://www.facebook.com/examplepage");
 	}
 }

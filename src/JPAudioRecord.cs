@@ -166,7 +166,8 @@ public class JPAudioRecord : MonoBehaviour
 
 	void Talk (AudioClip newAudioClip)
 	{
-		
+		audiorePlay.clip = newAudioClip;
+		audiorePlay.Play ();
 	}
 
 	#endregion

@@ -20,7 +20,7 @@ namespace MiniGame.AA
 
         private void OnEnable ()
         {
-            ChangeOrientation.Orientation = false;
+            ChangeOrientation.set_Orientation (false);
         }
 
         // Use this for initialization
@@ -83,6 +83,8 @@ namespace MiniGame.AA
         {
             // Static, so the value survives the scene reload and StartGame reads it there.
             Utils.level++;
+            if (Utils.level > PlayerPrefs.GetInt ("HighLevel"))
+                PlayerPrefs.SetInt ("HighLevel", Utils.level);
             Application.LoadLevel ("AAGamePlay");
         }
 
