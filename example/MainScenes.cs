@@ -221,8 +221,6 @@ public static partial class Scenes
 		shop.textCoins = Label ("Coins", shop.contentShop);
 		shop.contentItemType = Obj ("Types", shop.contentShop, 0, 3).transform;
 		shop.contentItems = Obj ("Items", shop.contentShop).transform;
-		var grid = shop.contentItems.gameObject.AddComponent<GridLayoutGroup> ();
-		grid.constraintCount = 3;
 		Button ("Close", shop.contentShop, shop, "BtnShopClose_OnClick");
 		shop.contentShop.SetActive (false);
 

@@ -7,7 +7,8 @@ using MiniGame.MemoryGame;
 
 /// <summary>
 /// The mini-game scenes: the parts they share (sound, pause, game over), the AA menu and game and
-/// the memory game. Save Minion, Penguin and the monkey scene are in MoreMiniGameScenes.cs.
+/// the memory game. Save Minion is in SaveMinionScenes.cs, Penguin and the monkey scene in
+/// PenguinMonkeyScenes.cs.
 /// </summary>
 public static partial class Scenes
 {
@@ -88,8 +89,8 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The circle turns about (0, 2); balls stick on its rim at (0, 0), where the hidden template
-	/// ball waits, 2 from the centre, so balls of radius 0.3 touch when less than about 17 degrees
+	/// The circle turns about (0, 2); balls stick on its rim at the origin, where the hidden
+	/// template ball waits, 2 from the centre, so balls of radius 0.3 touch when less than about 17 degrees
 	/// apart. The row of balls to shoot stands 1 apart from (0, -3) and stops when its top ball
 	/// reaches the trigger just below the rim. Object names hold no digits: the code finds balls
 	/// by the numbers in their names.
@@ -99,6 +100,13 @@ public static partial class Scenes
 		var colors = MainCamera ().gameObject.AddComponent<CameraRandomColor> ();
 		MiniGameParts ();
 		AASound ();
+		// In front of everything, so a tap anywhere reaches its OnMouseDown. It starts before the
+		// circle, which reads the level's speed as it starts; the circle's point where balls stick
+		// is then still (0, 0), the template's place.
+		GameObject manager = Obj ("GameManager");
+		manager.transform.localPosition = new Vector3 (0, 0, -1);
+		manager.AddComponent<BoxCollider> ().size = new Vector3 (20, 20, 1);
+		var game = manager.AddComponent<MiniGame.AA.GameManager> ();
 		GameObject circle = Obj ("Circle", null, 0, 2);
 		Image face = circle.AddComponent<Image> ();
 		var center = circle.AddComponent<CircleCenter> ();
@@ -134,11 +142,6 @@ public static partial class Scenes
 		Label ("Text", shot).gameObject.AddComponent<NumberObj> ();
 		player.num_circle = shot;
 		colors.lstImage = new[] { face, ballImage, shotImage };
-		// In front of everything, so a tap anywhere reaches its OnMouseDown.
-		GameObject manager = Obj ("GameManager");
-		manager.transform.localPosition = new Vector3 (0, 0, -1);
-		manager.AddComponent<BoxCollider> ().size = new Vector3 (20, 20, 1);
-		var game = manager.AddComponent<MiniGame.AA.GameManager> ();
 		game.playerControl = player;
 		game.circleCenter = center;
 		Text level = Label ("Level", null);

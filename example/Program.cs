@@ -31,8 +31,17 @@ public static class Program
 		return true;
 	}
 
-	/// <summary>Carries out one command; false on quit.</summary>
+	/// <summary>Carries out one command; false on quit. A scene it loads gets its first frame too, so its scripts have started.</summary>
 	public static bool Run (string line)
+	{
+		int loads = Host.Loads;
+		bool go = Command (line);
+		if (Host.Loads != loads)
+			Host.Frame ();
+		return go;
+	}
+
+	static bool Command (string line)
 	{
 		string[] w = line.Trim ().Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0)

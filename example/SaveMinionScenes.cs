@@ -66,11 +66,13 @@ public static partial class Scenes
 		ui.transform.localPosition = new Vector3 (-0.48f, 50f, -5f);
 		var gameUI = ui.AddComponent<GameUI> ();
 		Set (gameUI, "playBtn", JPButton ("Play", ui, 0, ui, "PlayClickBtn"));
-		Set (gameUI, "replayBtn", JPButton ("Replay", ui, 0, ui, "ReplayClickBtn"));
+		JPUIButton replay = JPButton ("Replay", ui, 0, ui, "ReplayClickBtn");
+		replay.gameObject.SetActive (false);
+		Set (gameUI, "replayBtn", replay);
 		Set (gameUI, "openSoundBtn", JPButton ("SoundOn", ui, 1, ui, "ShowCloseSoundBtn").transform);
-		Set (gameUI, "closeSoundBtn", JPButton ("SoundOff", ui, 1, ui, "ShowOpenSoundBtn").transform);
-		ui.transform.GetChild (1).gameObject.SetActive (false);
-		ui.transform.GetChild (3).gameObject.SetActive (false);
+		Transform soundOff = JPButton ("SoundOff", ui, 1, ui, "ShowOpenSoundBtn").transform;
+		soundOff.gameObject.SetActive (false);
+		Set (gameUI, "closeSoundBtn", soundOff);
 
 		GameObject sky = Obj ("Background");
 		var cycle = sky.AddComponent<CycleController> ();

@@ -15,6 +15,8 @@ namespace UnityEngine
 		/// <summary>Where what a person would see or hear is printed, one line at a time.</summary>
 		public static Action<string> Output = Console.WriteLine;
 		public static int Errors;
+		/// <summary>How many scenes have been loaded in this run.</summary>
+		public static int Loads;
 		public const float FrameTime = 1f / 30f;
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
@@ -101,6 +103,7 @@ namespace UnityEngine
 			destroyQueue.Clear ();
 			Physics2D.touching.Clear ();
 			current = index;
+			Loads++;
 			building = true;
 			try {
 				scenes [index].Value ();
@@ -440,9 +443,14 @@ namespace UnityEngine
 		/// <summary>The active objects of the scene, in the order they were made.</summary>
 		public static IEnumerable<GameObject> ActiveObjects { get { return objects.Where (g => g.activeInHierarchy).ToArray (); } }
 
+		/// <summary>The path Find takes; a child that shares its name with a sibling goes by its index.</summary>
 		public static string PathOf (GameObject go)
 		{
-			return go.transform.parent is null ? go.name : PathOf (go.transform.parent.gameObject) + "/" + go.name;
+			Transform parent = go.transform.parent;
+			if (parent is null)
+				return go.name;
+			bool shared = parent.children.Count (t => t.name == go.name) > 1;
+			return PathOf (parent.gameObject) + "/" + (shared ? parent.children.IndexOf (go.transform).ToString () : go.name);
 		}
 
 		/// <summary>A click on a UI element: a toggle flips, a button fires, a pointer-down handler is called.</summary>

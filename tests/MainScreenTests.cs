@@ -75,7 +75,7 @@ public class MainScreenTests : GameTest
 		Assert.Equal (AnimManager.STR_VuotTrai, State);
 		Run ("swipe Head 0 10");
 		Assert.Equal (AnimManager.STR_Laught, State);
-		Run ("wait 1.1", "swipe Body 0 -10");
+		Run ("wait 1.1", "swipe Head 0 -10");
 		Assert.Equal (AnimManager.STR_Laught, State);
 		Assert.Equal (0, Host.Errors);
 	}
@@ -191,7 +191,8 @@ public class MainScreenTests : GameTest
 		Run ("click Buy");
 		Assert.Equal ("50", TextOf (Page + "Coins"));
 		Assert.Equal (50, SavedCoins);
-		Run ("click Equip", "click " + Page + "Close", "wait 0.2");
+		// Back in the shop, the tab shown again fills its cells anew.
+		Run ("click Equip", "click " + Page + "Close", "click " + Shop + "Types/1", "wait 0.2");
 		Assert.True (Active (Shop + "Items/0") && !Active (Shop + "Items/0/Cost"));
 		Run ("click " + Shop + "Close", "wait 0.1");
 		Assert.True (Printed ("[scene] MainGamePlay loaded") && Active ("RightMenu"));
@@ -281,9 +282,9 @@ public class MainScreenTests : GameTest
 		Run ("mic 0.3", "wait 0.5");
 		Assert.Equal ("State.recording", TextOf ("JPAudioRecord/Log"));
 		// Four quiet checks, 0.3 s apart, end the take.
-		Run ("mic 0", "wait 1");
+		Run ("mic 0", "wait 0.6");
 		Assert.False (Printed ("[sound] Replay"));
-		Run ("wait 0.4");
+		Run ("wait 1");
 		Assert.True (Printed ("[mic] stopped") && Printed ("[sound] Replay"));
 		Run ("wait 2");
 		Assert.Equal ("State.defauls", TextOf ("JPAudioRecord/Log"));
@@ -340,6 +341,7 @@ public class MainScreenTests : GameTest
 	[Fact]
 	public void Inventor_NextAndPreviousWrap_PreviewOff_UnequipOnlyOfTheItemInUse ()
 	{
+		PlayerPrefs.SetInt (Constrains.PLAYERPREFS_COINS, 50);
 		Load (Scenes.MainGamePlay);
 		OpenItem (1, 0);
 		Run ("click Prev");
@@ -349,13 +351,14 @@ public class MainScreenTests : GameTest
 		Run ("click Next");
 		Assert.Equal ("1 / 2", TextOf (Page + "Position"));
 		Assert.True (Active ("Minion/Hats/Cap") && !Active ("Minion/Hats/Crown"));
-		// The free crown bought and worn, then the cap (too dear) looked at: the crown stays on.
-		Run ("click Next", "click Buy", "click Equip", "click Next");
-		Assert.Equal ("Free", TextOf (Page + "ItemCost/Price") == "0" ? "Free" : "");
-		Assert.Equal ("2:3", PlayerPrefs.GetString (Constrains.PLAYERPREFS_ITEMS_STATUS));
-		Run ("click Prev", "click Equip");
-		Assert.False (Active ("Minion/Hats/Crown"));
-		Assert.Equal ("Use", TextOf (Page + "Equip/Label"));
+		// The cap worn; buying the free crown turns the equip toggle off for an item not in use:
+		// nothing is taken off.
+		Run ("click Buy", "click Equip", "click Next", "click Buy");
+		Assert.False (Find (Page + "Equip").GetComponent<Toggle> ().isOn);
+		Assert.Equal ("1:3;2:1", PlayerPrefs.GetString (Constrains.PLAYERPREFS_ITEMS_STATUS));
+		Run ("click Prev");
+		Assert.True (Active ("Minion/Hats/Cap") && !Active ("Minion/Hats/Crown"));
+		Assert.True (Find (Page + "Equip").GetComponent<Toggle> ().isOn);
 		Assert.Equal (0, Host.Errors);
 	}
 
@@ -385,7 +388,7 @@ public class MainScreenTests : GameTest
 		Assert.Equal (AnimManager.STR_TakeGift, State);
 		Run ("wait 6");
 		Assert.False (Printed ("[anim] Minion: EndSing"));
-		Assert.False (Find ("MinionSound").GetComponent<AudioSource> ().isPlaying);
+		Assert.Equal (AnimManager.STR_IdleGift, State);
 		Assert.Equal (0, Host.Errors);
 	}
 

@@ -84,6 +84,7 @@ namespace MiniGame.GameSaveMinion
 
 		public void GameOver()
 		{
+			this.state = Gameplay.GameState.gameover;
 			this.durationGame = DateTime.Now - this.StartTime;
 			SoundManager.instance.play_Game_over();
 			HandleGameOverMiniGame.instance.GameOver(this.score, this.score);
