@@ -102,6 +102,7 @@ namespace UnityEngine
 			invokes.Clear ();
 			destroyQueue.Clear ();
 			Physics2D.touching.Clear ();
+			GUI.lines.Clear ();
 			current = index;
 			Loads++;
 			building = true;
