@@ -18,17 +18,11 @@ public static class Program
 		Host.LoadScene (Scenes.MainGamePlay);
 		Host.Frame ();
 		Console.WriteLine (Help);
-		string line;
-		while (Prompt () && (line = Console.ReadLine ()) != null)
-			if (!Run (line))
-				break;
-		PlayerPrefs.Save ();
-	}
-
-	static bool Prompt ()
-	{
 		Console.Write ("> ");
-		return true;
+		string line;
+		while ((line = Console.ReadLine ()) != null && Run (line))
+			Console.Write ("> ");
+		PlayerPrefs.Save ();
 	}
 
 	/// <summary>Carries out one command; false on quit. A scene it loads gets its first frame too, so its scripts have started.</summary>

@@ -162,9 +162,8 @@ namespace UnityEngine
 				var b = c as Behaviour;
 				if (b != null && b.awoken && b.enabled)
 					Send (b, "OnDisable");
-				foreach (Coroutine co in coroutines)
-					if (co.owner == c)
-						co.done = true;
+				if (c is MonoBehaviour)
+					((MonoBehaviour)c).StopAllCoroutines ();
 			}
 			foreach (Transform t in root.transform.children.ToArray ())
 				if (t.gameObject.activeSelf)
@@ -336,9 +335,8 @@ namespace UnityEngine
 				if (c != null && !c.destroyed) {
 					c.destroyed = true;
 					c.go.components.Remove (c);
-					foreach (Coroutine co in coroutines)
-						if (co.owner == c)
-							co.done = true;
+					if (c is MonoBehaviour)
+						((MonoBehaviour)c).StopAllCoroutines ();
 				}
 				return;
 			}
@@ -493,7 +491,6 @@ namespace UnityEngine
 		public static void Release ()
 		{
 			Input.held = false;
-			Input.upFrame = frame + 1;
 			Frame ();
 		}
 

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public Vector3 (float x, float y) : this (x, y, 0) { }
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }

@@ -21,7 +21,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
@@ -32,12 +31,11 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition;
 		internal static bool held;
-		internal static int downFrame = -1, upFrame = -1;
+		internal static int downFrame = -1;
 		internal static readonly List<Touch> touches = new List<Touch> ();
 
 		public static bool GetMouseButtonDown (int button) { return button == 0 && downFrame == Host.frame; }
 		public static bool GetMouseButton (int button) { return button == 0 && held; }
-		public static bool GetMouseButtonUp (int button) { return button == 0 && upFrame == Host.frame; }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch (int index) { return touches [index]; }
 
@@ -46,7 +44,7 @@ namespace UnityEngine
 		internal static void Clear ()
 		{
 			held = false;
-			downFrame = upFrame = -1;
+			downFrame = -1;
 			touches.Clear ();
 		}
 	}
@@ -128,13 +126,6 @@ namespace UnityEngine
 		}
 
 		public static void SetString (string key, string value) { Values [key] = value; }
-		public static bool HasKey (string key) { return Values.ContainsKey (key); }
-
-		public static void DeleteAll ()
-		{
-			Values.Clear ();
-			Save ();
-		}
 
 		public static void Save () { File.WriteAllLines (path, Values.Select (kv => kv.Key + "\t" + kv.Value)); }
 	}

@@ -110,7 +110,6 @@ namespace UnityEngine
 	{
 		public float gravityScale = 1f;
 		public Vector2 velocity;
-		public bool isKinematic;
 	}
 
 	public static class Physics
@@ -146,11 +145,10 @@ namespace UnityEngine
 		/// <summary>Gravity on each Rigidbody2D, then OnTriggerEnter2D once for each new overlap where one side is a trigger.</summary>
 		internal static void Step (float dt)
 		{
-			foreach (Rigidbody2D rb in Host.Active<Rigidbody2D> ())
-				if (!rb.isKinematic) {
-					rb.velocity = rb.velocity + gravity * (rb.gravityScale * dt);
-					rb.transform.position = rb.transform.position + (Vector3)(rb.velocity * dt);
-				}
+			foreach (Rigidbody2D rb in Host.Active<Rigidbody2D> ()) {
+				rb.velocity = rb.velocity + gravity * (rb.gravityScale * dt);
+				rb.transform.position = rb.transform.position + (Vector3)(rb.velocity * dt);
+			}
 			List<Collider2D> all = Host.Active<Collider2D> ().FindAll (c => c.enabled);
 			var now = new HashSet<Tuple<Collider2D, Collider2D>> ();
 			for (int i = 0; i < all.Count; i++)

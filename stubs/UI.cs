@@ -95,8 +95,7 @@ namespace UnityEngine.UI
 	public class Selectable : Behaviour
 	{
 		public bool interactable = true;
-		public Graphic targetGraphic;
-		public Image image { get { return targetGraphic as Image ?? GetComponent<Image> (); } }
+		public Image image { get { return GetComponent<Image> (); } }
 	}
 
 	public class Button : Selectable
@@ -125,7 +124,6 @@ namespace UnityEngine.UI
 
 	public class Slider : Selectable
 	{
-		public float minValue;
 		public float maxValue = 1f;
 		public float value;
 	}
@@ -135,7 +133,6 @@ namespace UnityEngine.UI
 	{
 		public int constraintCount = 1;
 		public Vector2 cellSize = new Vector2 (100, 100);
-		public Vector2 spacing;
 
 		internal void Layout ()
 		{
@@ -143,7 +140,7 @@ namespace UnityEngine.UI
 			foreach (Transform child in transform)
 				if (child.gameObject.activeSelf) {
 					int col = i % constraintCount, row = i / constraintCount;
-					child.localPosition = new Vector3 (col * (cellSize.x + spacing.x), -row * (cellSize.y + spacing.y), child.localPosition.z);
+					child.localPosition = new Vector3 (col * cellSize.x, -row * cellSize.y, child.localPosition.z);
 					i++;
 				}
 		}
