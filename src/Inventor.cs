@@ -84,6 +84,7 @@ public class Inventor : MonoBehaviour
 		ItemShop item = itemType.listItems[m_currentItem - 1];
 		m_currentIDItem = item.idItem;
 		itemCost.SetData(item);
+		textItemCost.text = item.cost.ToString();
 		text_currentItem.text = string.Format ("{0} / {1}", m_currentItem.ToString (), m_numItems.ToString ());
 		SetItemModel(item);
 		SetStatusItem(item);

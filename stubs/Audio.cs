@@ -144,7 +144,7 @@ namespace UnityEngine
 			paused = false;
 			position = 0;
 			if (clip != null)
-				Host.Print ("[sound] " + gameObject.name + ": " + clip.name + (mute ? " (muted)" : ""));
+				Host.played.Add (this);
 		}
 
 		public void Stop () { playing = false; }

@@ -23,6 +23,8 @@ namespace UnityEngine
 		internal static readonly List<Object> destroyQueue = new List<Object> ();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine> ();
 		internal static readonly List<Pending> invokes = new List<Pending> ();
+		/// <summary>Sources started this frame, printed once the frame's scripts are done, muted or not as they left them.</summary>
+		internal static readonly List<AudioSource> played = new List<AudioSource> ();
 		internal static bool building;
 		internal static int frame;
 		static bool inEndOfFrame;
@@ -58,6 +60,7 @@ namespace UnityEngine
 			destroyQueue.Clear ();
 			coroutines.Clear ();
 			invokes.Clear ();
+			played.Clear ();
 			current = pending = -1;
 			frame = 0;
 			fixedTime = 0;
@@ -267,6 +270,12 @@ namespace UnityEngine
 					Send (b, method);
 		}
 
+		/// <summary>Start for the scripts awake and not yet started.</summary>
+		static void StartScripts ()
+		{
+			Broadcast ("Start", b => b.awoken && !b.started && (b.started = true));
+		}
+
 		/// <summary>One frame of dt seconds (scaled by Time.timeScale), in Unity's order.</summary>
 		public static void Frame (float dt = FrameTime)
 		{
@@ -277,7 +286,7 @@ namespace UnityEngine
 			Microphone.Tick (dt);
 			foreach (AudioSource s in Active<AudioSource> ())
 				s.Tick (dt);
-			Broadcast ("Start", b => b.awoken && !b.started && (b.started = true));
+			StartScripts ();
 			float step = Time.deltaTime;
 			fixedTime += step;
 			while (fixedTime >= Time.fixedDeltaTime - 1e-6f) {
@@ -312,6 +321,9 @@ namespace UnityEngine
 			inEndOfFrame = true;
 			RunCoroutines (true);
 			inEndOfFrame = false;
+			foreach (AudioSource s in played)
+				Print ("[sound] " + s.gameObject.name + ": " + s.clip.name + (s.mute ? " (muted)" : ""));
+			played.Clear ();
 			Input.EndFrame ();
 			foreach (Object o in destroyQueue.ToArray ())
 				DestroyNow (o);
@@ -457,6 +469,7 @@ namespace UnityEngine
 		{
 			if (!go.activeInHierarchy)
 				return false;
+			StartScripts ();
 			var toggle = go.GetComponent<Toggle> ();
 			var button = go.GetComponent<Button> ();
 			var handlers = go.GetComponents<IPointerDownHandler> ();
@@ -466,7 +479,7 @@ namespace UnityEngine
 				button.onClick.Invoke ();
 			else if (handlers.Length > 0)
 				foreach (IPointerDownHandler h in handlers)
-					h.OnPointerDown (new PointerEventData ());
+					Send ((Component)h, "OnPointerDown", new PointerEventData ());
 			else
 				return false;
 			Frame ();

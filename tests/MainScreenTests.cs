@@ -180,20 +180,24 @@ public class MainScreenTests : GameTest
 		Assert.Equal (new[] { "My Items", "Hats", "Clothes", "Backgrounds" }, Enumerable.Range (0, 4).Select (i => TextOf (Shop + "Types/" + i + "/Name")));
 		Assert.Equal (Color.yellow, Find (Shop + "Types/0").GetComponent<Image> ().color);
 		Assert.Empty (Find (Shop + "Items").GetComponentsInChildren<ItemData> ());
-		Run ("click " + Shop + "Types/1", "wait 0.2");
+		// A cell clicked in the frame after it was made has started, as in Unity.
+		Run ("click " + Shop + "Types/1");
 		Assert.Equal ("50", TextOf (Shop + "Items/0/Cost"));
-		Assert.Equal ("Free", TextOf (Shop + "Items/1/Cost"));
-		Run ("click " + Shop + "Items/0", "wait 0.1");
+		Run ("click " + Shop + "Items/0");
 		Assert.Equal ("Cap", TextOf (Page + "ItemCost/Name"));
 		Assert.Equal ("50", TextOf (Page + "ItemCost/Price"));
 		Assert.Equal ("1 / 2", TextOf (Page + "Position"));
 		Assert.True (Active ("Minion/Hats/Cap"));
+		Run ("click Next");
+		Assert.Equal ("0", TextOf (Page + "Buy/Price"));
+		Run ("click Prev");
 		Run ("click Buy");
 		Assert.Equal ("50", TextOf (Page + "Coins"));
 		Assert.Equal (50, SavedCoins);
 		// Back in the shop, the tab shown again fills its cells anew.
 		Run ("click Equip", "click " + Page + "Close", "click " + Shop + "Types/1", "wait 0.2");
 		Assert.True (Active (Shop + "Items/0") && !Active (Shop + "Items/0/Cost"));
+		Assert.Equal ("Free", TextOf (Shop + "Items/1/Cost"));
 		Run ("click " + Shop + "Close", "wait 0.1");
 		Assert.True (Printed ("[scene] MainGamePlay loaded") && Active ("RightMenu"));
 		Assert.True (Active ("Minion/Hats/Cap"));

@@ -62,6 +62,10 @@ public class MiniGameTests : GameTest
 
 		Run ("click PauseButton", "click Pause/Sound");
 		Assert.Equal ("SoundOff", Find ("Pause/Sound").GetComponent<Image> ().sprite.name);
+		// A pooled source is muted right after Play: what is printed is what is heard.
+		Run ("click Pause/Continue", "wait 1", "tap GameManager", "wait 0.5", "click PauseButton");
+		Assert.Contains ("[sound] SoundEffect: Click (muted)", Log);
+		Assert.All (Log.Where (l => l.StartsWith ("[sound] SoundEffect")), l => Assert.EndsWith ("(muted)", l));
 		Run ("click Pause/Quit");
 		Assert.Equal (Scenes.SelectMiniGames, Application.loadedLevelName);
 		Load (Scenes.MemoryGame);
@@ -73,6 +77,8 @@ public class MiniGameTests : GameTest
 		Run ("click Panel/Sound");
 		Assert.False (GlobalVariableMiniGame.isMuteSound);
 		Assert.Equal ("SoundOff", Find ("Panel/Sound").GetComponent<Image> ().sprite.name);
+		Run ("load AAMenu", "click Menu/Play");
+		Assert.Equal ("[sound] SoundEffect: Button", Log.Last (l => l.StartsWith ("[sound] SoundEffect")));
 		Assert.Equal (0, Host.Errors);
 	}
 
