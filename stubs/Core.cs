@@ -50,10 +50,11 @@ namespace UnityEngine
 		public static T FindObjectOfType<T> () where T : Object
 		{
 			foreach (GameObject go in Host.objects.ToArray ())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is T)
-							return c as T;
+				if (go.activeInHierarchy) {
+					T c = go.GetComponent<T> ();
+					if (c != null)
+						return c;
+				}
 			return null;
 		}
 
@@ -145,9 +146,7 @@ namespace UnityEngine
 		{
 			if (!includeInactive && !go.activeInHierarchy)
 				return;
-			foreach (Component c in go.components)
-				if (c is T && !c.destroyed)
-					list.Add ((T)(object)c);
+			list.AddRange (go.GetComponents<T> ());
 			foreach (Transform child in go.transform.children)
 				Collect (child.go, list, includeInactive);
 		}

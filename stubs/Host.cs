@@ -257,9 +257,7 @@ namespace UnityEngine
 			var list = new List<T> ();
 			foreach (GameObject go in objects.ToArray ())
 				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is T && !c.destroyed)
-							list.Add ((T)c);
+					list.AddRange (go.GetComponents<T> ());
 			return list;
 		}
 
