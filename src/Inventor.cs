@@ -209,12 +209,12 @@ public class Inventor : MonoBehaviour
 		else
 		{
 			textBtnEquip.text = "Use";
-		    // Unequipping only acts on an item marked Used; this status change is not sent to
-		    // UpdateStatusItemsData.
+		    // Unequipping only acts on an item marked Used.
 		    if (item.status.Equals(ItemStatus.Used))
 		    {
 				minionItems.UnEquip(item.model.type);
 			    item.status = ItemStatus.NotUse;
+				GameTalkingManager.Instance.UpdateStatusItemsData(new ItemStatusData(item.idItem,item.status));
 		    }
 		}
 	}

@@ -47,11 +47,14 @@ public class ItemTypeData : MonoBehaviour,IPointerDownHandler
 
 	public void btnShowItems_OnClick()
 	{
-		// A fill already running is stopped so two categories never write into the same cells.
+		// A fill already running, this tab's or the selected tab's, is stopped so two categories
+		// never write into the same cells.
 		if (coroutine != null) 
 		{
 			StopCoroutine(coroutine);
 		}
+		if (shop.currentItemSelected != null)
+			shop.currentItemSelected.StopAllCoroutines();
 		coroutine = StartCoroutine (SpawnAllItem ());
 
 	}

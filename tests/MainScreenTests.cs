@@ -191,6 +191,10 @@ public class MainScreenTests : GameTest
 		Run ("click Next");
 		Assert.Equal ("0", TextOf (Page + "Buy/Price"));
 		Run ("click Prev");
+		// A tab tapped while another still fills shows its own items alone.
+		Run ("click " + Page + "Close", "click " + Shop + "Types/1", "click " + Shop + "Types/0", "wait 0.2");
+		Assert.Empty (Find (Shop + "Items").GetComponentsInChildren<ItemData> ());
+		Run ("click " + Shop + "Types/1", "wait 0.2", "click " + Shop + "Items/0");
 		Run ("click Buy");
 		Assert.Equal ("50", TextOf (Page + "Coins"));
 		Assert.Equal (50, SavedCoins);
@@ -363,7 +367,14 @@ public class MainScreenTests : GameTest
 		Run ("click Prev");
 		Assert.True (Active ("Minion/Hats/Cap") && !Active ("Minion/Hats/Crown"));
 		Assert.True (Find (Page + "Equip").GetComponent<Toggle> ().isOn);
+		// Taken off, the cap stays off in a new run.
+		Run ("click Equip");
+		Assert.Equal ("1:2;2:1", PlayerPrefs.GetString (Constrains.PLAYERPREFS_ITEMS_STATUS));
 		Assert.Equal (0, Host.Errors);
+		Host.Reset ();
+		Load (Scenes.MainGamePlay);
+		Run ("wait 0.1");
+		Assert.False (Active ("Minion/Hats/Cap"));
 	}
 
 	[Fact]
