@@ -53,15 +53,11 @@ public class AutoRecord : MonoBehaviour
 			this.source.mute = true;
 			this.source.loop = true;
 
-			// Blocks until the microphone has written its first sample, so the source does not
-			// start ahead of any data.
-			while (!(Microphone.GetPosition (device) > 0)) {
-			}
-			this.source.Play ();
 			if (coroutine != null)
 				StopCoroutine (coroutine);
 			coroutine = StartCoroutine (this.CheckRecord ());
-		} catch (System.Exception) {
+		} catch (System.Exception e) {
+			Debug.LogError (e.Message);
 		}
 	}
 
@@ -73,6 +69,12 @@ public class AutoRecord : MonoBehaviour
 
 	IEnumerator CheckRecord ()
 	{
+		// Waits a frame at a time until the microphone has written its first sample, so the
+		// source does not start ahead of any data and the game does not freeze.
+		while (!(Microphone.GetPosition (device) > 0)) {
+			yield return null;
+		}
+		this.source.Play ();
 		while (currentState != RecordState.PlayRecord) {
 			yield return new WaitForSeconds (this.timeCheck);
 			this.currentStamp = currentSample ();
@@ -148,6 +150,9 @@ public class AutoRecord : MonoBehaviour
 		// cacheStamp now marks the end of the quiet window that stopped recording, so the replay
 		// includes it.
 		int lengthSample = (cacheStamp - startStamp);
+		// A take that runs past the clip's end has wrapped to its start; GetData wraps the same way.
+		if (lengthSample < 0)
+			lengthSample += cacheClip.samples;
 		float[] samples = new float[lengthSample];
 		AudioClip newAudioClip = AudioClip.Create (string.Empty, lengthSample, cacheClip.channels, 44100, false);
 		cacheClip.GetData (samples, startStamp);

@@ -63,7 +63,7 @@ public class JPAudioRecord : MonoBehaviour
 	void Start ()
 	{
 		jPAudioRecord = this;
-		StartGetSoundFromMicrophone ();
+		StartCoroutine (StartGetSoundFromMicrophone ());
 	}
 
 	// Update is called once per frame
@@ -74,14 +74,16 @@ public class JPAudioRecord : MonoBehaviour
 
 	#region MicrophoneInput
 
-	void StartGetSoundFromMicrophone ()
+	IEnumerator StartGetSoundFromMicrophone ()
 	{
-		// The 5-second clip does not loop, so capture stops once five seconds are filled.
-		audio.clip = Microphone.Start (null, false, 5, 44100);
+		// The 5-second clip loops, like the source that plays it, so positions wrap back to zero.
+		audio.clip = Microphone.Start (null, true, 5, 44100);
 		audio.mute = true;
 		audio.loop = true;
 
+		// Waits a frame at a time for the microphone's first sample, so the game does not freeze.
 		while (!(Microphone.GetPosition (device) > 0)) {
+			yield return null;
 		}
 
 		audio.Play ();
@@ -129,7 +131,7 @@ public class JPAudioRecord : MonoBehaviour
 	{
 		state = JPAudioRecord.State.defauls;
 		log.text = "QuickStopRecord";
-		StartGetSoundFromMicrophone ();
+		StartCoroutine (StartGetSoundFromMicrophone ());
 	}
 
 	private int currentSample ()
@@ -152,6 +154,9 @@ public class JPAudioRecord : MonoBehaviour
 	IEnumerator ReplayRecord ()
 	{
 		int samplesCount = currentSample () - startStamp;
+		// A take that runs past the clip's end has wrapped to its start; GetData wraps the same way.
+		if (samplesCount < 0)
+			samplesCount += audio.clip.samples;
 		float[] samples = new float[samplesCount];
 		audio.clip.GetData (samples, startStamp);
 		AudioClip newAudioClip = AudioClip.Create (string.Empty, samplesCount, audio.clip.channels, FREQUENCY, true, false);
@@ -161,7 +166,7 @@ public class JPAudioRecord : MonoBehaviour
 		// After the replay's length has passed, it returns to listening with a fresh microphone
 		// clip.
 		state = JPAudioRecord.State.defauls;
-		StartGetSoundFromMicrophone ();
+		StartCoroutine (StartGetSoundFromMicrophone ());
 	}
 
 	void Talk (AudioClip newAudioClip)

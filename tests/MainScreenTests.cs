@@ -148,6 +148,9 @@ public class MainScreenTests : GameTest
 		Assert.Equal (AnimManager.STR_Idle, State);
 		Assert.Equal (RecordState.Waiting, AutoRecord.currentState);
 		Assert.Equal (2, Count ("[mic] listening"));
+		// A take over the end of the looping clip, where it wraps to the start, is replayed too.
+		Run ("wait 194.9", "mic 0.3", "wait 2", "mic 0", "wait 3");
+		Assert.Equal (AnimManager.STR_Lipsync, State);
 		Assert.Equal (0, Host.Errors);
 	}
 
@@ -297,6 +300,11 @@ public class MainScreenTests : GameTest
 		Run ("wait 2");
 		Assert.Equal ("State.defauls", TextOf ("JPAudioRecord/Log"));
 		Assert.Equal (2, Count ("[mic] listening"));
+		// The five-second clip loops: a take heard later, and over its wrap to the start, plays back.
+		Run ("wait 8.4", "mic 0.3", "wait 0.5");
+		Assert.Equal ("State.recording", TextOf ("JPAudioRecord/Log"));
+		Run ("mic 0", "wait 2");
+		Assert.Equal (2, Count ("[sound] Replay"));
 		Assert.Equal (0, Host.Errors);
 	}
 
