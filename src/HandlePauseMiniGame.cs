@@ -46,6 +46,8 @@ public class HandlePauseMiniGame : MonoBehaviour {
 	
     public void show_DialogPause() {
         
+        // A close still pending from Continue would hide the dialog while the game stays paused.
+        StopAllCoroutines();
         GlobalVariableMiniGame.isPlayMiniGame = false;
         objPause.SetActive(true);
         anim.SetInteger("open", 1);

@@ -151,14 +151,18 @@ public class MiniGameTests : GameTest
 		Assert.Equal (3, tiles.Count);
 		Run ("wait 1.6", "click Panel/" + tiles [0]);
 		Assert.Equal (" 2 ", Text ("Find"));
-		Run ("click Panel/" + tiles [1], "click Panel/" + tiles [2], "wait 1.2");
+		// A click after the round is won counts for nothing.
+		Run ("click Panel/" + tiles [1], "click Panel/" + tiles [2], "click Panel/" + Enumerable.Range (0, 9).First (i => !tiles.Contains (i)), "wait 1.2");
 		Assert.Equal ("1", Text ("Menu/Score"));
 		Assert.Equal (" 4 ", Text ("Find"));
 		Run ("wait 3");
 		int wrong = Enumerable.Range (0, 9).First (i => !Find ("Panel/" + i).GetComponent<MiniGame.MemoryGame.ControllerCheck> ().stt);
-		Run ("click Panel/" + wrong, "wait 1.1");
+		// After a wrong tile, more clicks, on the right tiles too, count for nothing.
+		Run (Enumerable.Range (0, 9).Prepend (wrong).Select (i => "click Panel/" + i).Append ("wait 1.1").ToArray ());
 		Assert.Equal ("Fail", Find ("Panel/" + wrong).GetComponent<Image> ().sprite.name);
 		Assert.Equal ("1", Text ("Dialog/Score"));
+		Assert.Equal (1, Log.Count (l => l == "[sound] SoundEffect: Win"));
+		Assert.Equal (1, Log.Count (l => l == "[sound] SoundEffect: Lose"));
 		Assert.Equal (0, Host.Errors);
 	}
 
@@ -219,8 +223,8 @@ public class MiniGameTests : GameTest
 		Assert.True (Shown ("GameOver/Dialog"));
 
 		Load (Scenes.Penguin);
-		Run ("move Char -2 -0.7");
-		Assert.True (Printed ("[sound] SoundEffect: fallPenguin"));
+		Run ("move Char -2 -0.7", "wait 0.1");
+		Assert.Equal (1, Log.Count (l => l == "[sound] SoundEffect: fallPenguin"));
 		Run ("move Char -2 -1");
 		Assert.True (Shown ("Char/Fall"));
 		Assert.True (Shown ("GameOver/Dialog"));

@@ -31,7 +31,8 @@ namespace SoundMiniGame
 		}
 
 		/// <summary>
-		/// Each object is switched off again after timeToPlay seconds by the wait coroutine.
+		/// Each object is switched off again after timeToPlay seconds by the wait coroutine; an
+		/// infinite time keeps it on.
 		/// </summary>
 		AudioSource instance_Audio (Vector3 pos, float timeToPlay)
 		{
@@ -54,13 +55,17 @@ namespace SoundMiniGame
 		IEnumerator wait (GameObject obj_Sound, float fTime)
 		{
 			yield return new WaitForSeconds (fTime);
-			// Removing the clip lets a play-only clip be played again once this copy has finished.
-			list_AudioPlayOnly.Remove (obj_Sound.GetComponent<AudioSource>().clip);
+			// Removing the clip lets a play-only clip be played again once no copy of it still plays.
+			AudioClip clip = obj_Sound.GetComponent<AudioSource>().clip;
 			obj_Sound.SetActive (false);
+			if (!list_ObjSound.Exists (o => o.activeInHierarchy && o.GetComponent<AudioSource>().clip == clip))
+				list_AudioPlayOnly.Remove (clip);
 		}
 
 		public void turnoff_AllSoundEffect ()
 		{
+			// Pending timers would switch off objects reused after this.
+			StopAllCoroutines ();
 			for (int i=0; i<list_ObjSound.Count; i++) {
 				list_AudioPlayOnly.Clear ();
 				list_ObjSound [i].SetActive (false);
@@ -95,9 +100,8 @@ namespace SoundMiniGame
 		{
 			if (clip == null)
 				return;
-			// A looping sound still uses the clip length as its timer, so its object is switched
-			// off after one clip length.
-			AudioSource _audio = instance_Audio (pos,clip.length);
+			// A looping sound has no timer: its object stays on until turnoff_AllSoundEffect.
+			AudioSource _audio = instance_Audio (pos,Mathf.Infinity);
 			_audio.volume = m_volume;
 			_audio.loop = true;
 			_audio.clip = clip;

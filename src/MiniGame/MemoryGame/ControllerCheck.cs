@@ -16,7 +16,8 @@ namespace MiniGame.MemoryGame
 		/// </summary>
 		public void OnClick()
 		{
-			if (ControllerPanel.wait)
+			// A round already won takes no more clicks.
+			if (ControllerPanel.wait && ControllerCheck.i < ControllerPanel.find)
 			{
 				ControllerCheck.checkTips = true;
 				// stt is true only for tiles chosen in CreateMap; a correct tile is disabled so it
@@ -31,9 +32,10 @@ namespace MiniGame.MemoryGame
 				}
 				else
 				{
-					// A wrong pick stops the countdown at once; game over follows one second
-					// later.
+					// A wrong pick stops the countdown and the clicks at once; game over follows
+					// one second later.
 					ControllerPanel.checkStt = false;
+					ControllerPanel.wait = false;
 					Button component = base.transform.GetComponent<Button>();
 					component.image.sprite = this.sFail;
 					SoundManager.instance.play_soundLose();

@@ -64,10 +64,8 @@ namespace MiniGame.MemoryGame
 			}
 			if (this.timeCountDown > 0f)
 			{
-				string text = this.timeCountDown.ToString();
-				// Shows only the first character of the float, so 4.73 shows "4"; below 1 it shows
-				// "0".
-				this.tTime.text = text[0].ToString();
+				// Shows the whole seconds, so 4.73 shows "4", 12.5 shows "12"; below 1 it shows "0".
+				this.tTime.text = ((int)this.timeCountDown).ToString();
 				return;
 			}
 			// isOutOftime makes GameOver fire once, not every frame after the timer hits zero.
@@ -189,9 +187,9 @@ namespace MiniGame.MemoryGame
 		{
 			for (int i = 0; i < this.p.Length; i++)
 			{
-				// Child indices are taken right after creation, so they assume the new tiles sit
-				// in the same order as p.
-				Button bt = base.transform.GetChild(this.p[i]).GetComponent<Button>();
+				// Taken right after creation, while old tiles pending destruction still come first,
+				// so the new tiles are the last sizeMap children, in the same order as p.
+				Button bt = base.transform.GetChild(base.transform.childCount - this.sizeMap + this.p[i]).GetComponent<Button>();
 				bt.image.sprite = this.mtCuu;
 			}
 			yield return new WaitForSeconds(1f);

@@ -22,10 +22,12 @@ namespace MiniGame.Penguin {
 			if(!GlobalVariableMiniGame.isPlayMiniGame)
 				return;
 			
-			// Plays the fall sound on every frame below -0.66 until falled is set by Fall() or
+			// Plays the fall sound once below -0.66, unless falled was already set by Fall() or
 			// Rotation().
-			if(transform.localPosition.y < -0.66f && !falled)
+			if(transform.localPosition.y < -0.66f && !falled) {
 				SoundManager.instance.play_fallPenguin();
+				falled = true;
+			}
 				
 			// -0.78 is below the sound threshold, so the fall sound starts before Fall() and
 			// GameOver() run.
