@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The main screen (jobs 1-13), the mini-game menu (14) and the Test scene's scripts (23-25),
+/// The main screen, the mini-game menu and the Test scene's scripts,
 /// driven through the host's commands; then the rules they rest on. Coins start at
 /// COINS_DEFAULT (0): a test that needs more sets them with PlayerPrefs.SetInt before loading,
 /// as coins saved by an earlier run would be.
@@ -34,7 +34,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job01_StartScreen_OpensPanels_PlayCloses_FacebookOpensPage ()
+	public void StartScreen_OpensPanels_PlayCloses_FacebookOpensPage ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("click CanvasGameStart/MiniGames", "click CanvasGameStart/Store", "click CanvasGameStart/Inventory");
@@ -47,7 +47,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job02_TapMinion_BodyLaughs_HeadIsHit_ThirdHitWhileHitsPlayFalls ()
+	public void TapMinion_BodyLaughs_HeadIsHit_ThirdHitWhileHitsPlayFalls ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("tap Body");
@@ -66,7 +66,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job03_Swipe_SidewaysOnHeadSwipesLeftOrRight_UpOrDownLaughs ()
+	public void Swipe_SidewaysOnHeadSwipesLeftOrRight_UpOrDownLaughs ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("swipe Head 10 0");
@@ -81,7 +81,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job04_Eat_PlaysOneOfThreeEatingStates_IgnoredWhileRecording ()
+	public void Eat_PlaysOneOfThreeEatingStates_IgnoredWhileRecording ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("click Eat");
@@ -95,7 +95,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_Gift_TakesTheBox_TappingTheHeldBoxOpensItOnce ()
+	public void Gift_TakesTheBox_TappingTheHeldBoxOpensItOnce ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("tap GiftBox");
@@ -116,7 +116,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_Sing_TakesMicrophone_SingsForTheSongsLength_ThenEnds ()
+	public void Sing_TakesMicrophone_SingsForTheSongsLength_ThenEnds ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("click Sing");
@@ -135,7 +135,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job07_ListenAndRepeat_LoudStartsQuietEnds_TakeReplayedWithLipsync_ThenListensAgain ()
+	public void ListenAndRepeat_LoudStartsQuietEnds_TakeReplayedWithLipsync_ThenListensAgain ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("mic 0.3", "wait 3");
@@ -155,7 +155,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job08_RecordVideo_RedWithRecordingText_ThenWhite_LastVideoPlays ()
+	public void RecordVideo_RedWithRecordingText_ThenWhite_LastVideoPlays ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("click PlayLastVideo", "click Record", "wait 0.7");
@@ -173,7 +173,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job09_Shop_ListsItems_BuysAndEquips_LookKeptAfterClosing ()
+	public void Shop_ListsItems_BuysAndEquips_LookKeptAfterClosing ()
 	{
 		PlayerPrefs.SetInt (Constrains.PLAYERPREFS_COINS, 100);
 		Load (Scenes.MainGamePlay);
@@ -212,7 +212,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_FreeCoins_WatchedAdAdds100_UnwatchedAddsNone ()
+	public void FreeCoins_WatchedAdAdds100_UnwatchedAddsNone ()
 	{
 		Load (Scenes.MainGamePlay);
 		// Too few coins for the cap: buying opens the free-coins canvas and buys nothing.
@@ -233,7 +233,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_BannerAds_TopOnMainScreen_HiddenByShop_BottomInMiniGames ()
+	public void BannerAds_TopOnMainScreen_HiddenByShop_BottomInMiniGames ()
 	{
 		Load (Scenes.MainGamePlay);
 		Assert.True (Printed ("[banner] created at Top") && Printed ("[banner] shown at Top"));
@@ -245,7 +245,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_Background_ChosenAtRandomAtStart ()
+	public void Background_ChosenAtRandomAtStart ()
 	{
 		var seen = new System.Collections.Generic.HashSet<string> ();
 		for (int seed = 1; seed <= 6; seed++) {
@@ -260,7 +260,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_MiniGamesButton_LoadsTheMiniGameMenu ()
+	public void MiniGamesButton_LoadsTheMiniGameMenu ()
 	{
 		Load (Scenes.MainGamePlay);
 		Run ("click MiniGames");
@@ -270,7 +270,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_SelectMiniGames_ListsEachGame_EntryLoadsIt_CloseReturns ()
+	public void SelectMiniGames_ListsEachGame_EntryLoadsIt_CloseReturns ()
 	{
 		Time.timeScale = 0;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
@@ -287,7 +287,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_JPAudioRecord_RecordsLoudTake_EndsAfterQuietChecks_PlaysBack_ListensAgain ()
+	public void JPAudioRecord_RecordsLoudTake_EndsAfterQuietChecks_PlaysBack_ListensAgain ()
 	{
 		Load (Scenes.Test);
 		Run ("mic 0.3", "wait 0.5");
@@ -309,7 +309,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_UnityAdsButton_ShowsAnAdAndWritesTheResult ()
+	public void UnityAdsButton_ShowsAnAdAndWritesTheResult ()
 	{
 		Load (Scenes.Test);
 		Run ("wait 0.1", "gui Show Ad");
@@ -317,7 +317,7 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job25_NewBehaviourScript_ShowsSceneName_NextAndBackLoadBuildIndexOneAndZero ()
+	public void NewBehaviourScript_ShowsSceneName_NextAndBackLoadBuildIndexOneAndZero ()
 	{
 		Load (Scenes.Test);
 		Run ("wait 0.1");
@@ -328,7 +328,7 @@ public class MainScreenTests : GameTest
 		Assert.Equal (0, Application.loadedLevel);
 	}
 
-	// Rules the jobs rest on.
+	// Rules the screens rest on.
 
 	[Fact]
 	public void CoinsAndItemStates_PriceSubtracted_StatusOfAnIdReplaced_SavedForANewRun ()

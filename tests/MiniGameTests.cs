@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The mini-games (jobs 15 to 22), then the rules they rest on. Static game state carries from
+/// The mini-games, then the rules they rest on. Static game state carries from
 /// one test to the next, so each test sets the flags, levels and speeds it relies on.
 /// </summary>
 public class MiniGameTests : GameTest
@@ -47,7 +47,7 @@ public class MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_PauseStopsPlayContinueResumesSoundChoiceLastsAcrossScenes ()
+	public void PauseStopsPlayContinueResumesSoundChoiceLastsAcrossScenes ()
 	{
 		Load (Scenes.AAGamePlay);
 		Run ("click PauseButton");
@@ -83,7 +83,7 @@ public class MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_GameOverShowsScorePaysCoinsContinueReloadsQuitLeaves ()
+	public void GameOverShowsScorePaysCoinsContinueReloadsQuitLeaves ()
 	{
 		Load (Scenes.Penguin);
 		Run ("wait 0.6");
@@ -109,7 +109,7 @@ public class MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_AAMenuShowsLevelPlayStartsLevelOneMedalFollowsBest ()
+	public void AAMenuShowsLevelPlayStartsLevelOneMedalFollowsBest ()
 	{
 		PlayerPrefs.SetInt ("HighLevel", 12);
 		MiniGame.AA.Utils.level = 5;
@@ -123,7 +123,7 @@ public class MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_AAShotSticksBallOneWinsTouchingBallsLose ()
+	public void AAShotSticksBallOneWinsTouchingBallsLose ()
 	{
 		Load (Scenes.AAGamePlay);
 		Assert.NotEqual (Color.white, Find ("Circle").GetComponent<Image> ().color);
@@ -143,7 +143,7 @@ public class MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_MemoryRightTilesCountDownAllFoundScoresWrongTileEnds ()
+	public void MemoryRightTilesCountDownAllFoundScoresWrongTileEnds ()
 	{
 		Load (Scenes.MemoryGame);
 		Run ("wait 1.5");
@@ -167,7 +167,7 @@ public class MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_SaveMinionScrollsTutorialBlocksFallAndOverlay ()
+	public void SaveMinionScrollsTutorialBlocksFallAndOverlay ()
 	{
 		Load (Scenes.SaveMinionMenu);
 		Run ("tap Play", "wait 0.1");
@@ -205,7 +205,7 @@ public class MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_PenguinStarsTrapsFallAndSpeedButtons ()
+	public void PenguinStarsTrapsFallAndSpeedButtons ()
 	{
 		Load (Scenes.Penguin);
 		Run ("gui >");
@@ -232,7 +232,7 @@ public class MiniGameTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_MonkeyZombieStillUntilScore13ClimbsBySpeedJumpsBackUnderPlayer ()
+	public void MonkeyZombieStillUntilScore13ClimbsBySpeedJumpsBackUnderPlayer ()
 	{
 		// Nothing in the monkey scene starts play: continuing from pause does.
 		Load (Scenes.Monkey);
