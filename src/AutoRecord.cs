@@ -159,8 +159,7 @@ public class AutoRecord : MonoBehaviour
 		// Samples quieter than sensitivityHigh are zeroed, which mutes background noise in the
 		// playback.
 		for (int i = 0; i < samples.Length; i++) {
-			var temp = Mathf.Abs (samples [i]);
-			if (temp < sensitivityHigh)
+			if (Mathf.Abs (samples [i]) < sensitivityHigh)
 				samples [i] = 0;
 		}
 		yield return new WaitForEndOfFrame ();

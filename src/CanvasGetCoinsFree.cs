@@ -41,7 +41,7 @@ public class CanvasGetCoinsFree : MonoBehaviour {
 
         // Only a fully watched ad grants coins; skipped or failed views change nothing.
         option.resultCallback = (ShowResult result) => { 
-            if(result.ToString().Equals (ShowResult.Finished.ToString()))
+            if(result == ShowResult.Finished)
             {
                 // UpdateCoin is called with -100 as the reward for a finished ad.
                 GameTalkingManager.Instance.UpdateCoin(-100);

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ChangeOrientation : MonoBehaviour
 {
-	public ChangeOrientation ()
-	{
-	}
-
 	/// <summary>
 	/// True forces LandscapeLeft and false forces Portrait. It is static, so no instance is needed.
 	/// </summary>

@@ -86,7 +86,7 @@ public class ItemTypeData : MonoBehaviour,IPointerDownHandler
 		// pool size.
 		if (index >= shop.listItems.Count) 
 		{
-			Transform itemGO = (Instantiate (itemPre) as GameObject).transform;
+			Transform itemGO = Instantiate (itemPre).transform;
 			itemGO.SetParent (contentItems);
 			itemGO.GetComponent<ItemData>().SetData (itemInfo, this);
 			// Reset after SetParent, which can change the scale under a scaled canvas.

@@ -10,7 +10,7 @@ public class NewBehaviourScript : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	    _text.text = Application.loadedLevelName.ToString();
+	    _text.text = Application.loadedLevelName;
 	}
 
     public void NetxScreen()

@@ -53,7 +53,7 @@ public class SelectMiniGames : MonoBehaviour
 				item.SetActive(false);
 			}
 		}
-		GameObject itemGO = Instantiate (miniGameEntryPre) as GameObject;
+		GameObject itemGO = Instantiate (miniGameEntryPre);
 		
 		itemGO.GetComponent<GameMiniEntry> ().SetUpData (minigameInfo.nameGame,
 		                                      minigameInfo.iconGame,
@@ -67,6 +67,5 @@ public class SelectMiniGames : MonoBehaviour
 	public void BtnClose_OnClick(){
 		// Reloads the main scene by name; it must be in the build settings.
 		Application.LoadLevel ("MainGamePlay");
-		return;
 	}
 }

@@ -45,7 +45,7 @@ namespace SoundMiniGame
 				}
 			}
 
-			GameObject _obj1 = Instantiate(obj_Sound,pos,Quaternion.identity) as GameObject;
+			GameObject _obj1 = Instantiate(obj_Sound,pos,Quaternion.identity);
 			_obj1.transform.parent = this.transform;
 			StartCoroutine (wait (_obj1, timeToPlay));
 			list_ObjSound.Add (_obj1);

@@ -5,8 +5,5 @@ namespace LegacySystem.IO
 	/// </summary>
 	public class File
 	{
-		public File()
-		{
-		}
 	}
 }

@@ -80,7 +80,7 @@ namespace MiniGame.AA
         /// </summary>
         private void setColorCamera (Color color)
         {
-            Camera.main.GetComponent <Camera> ().backgroundColor = color;
+            Camera.main.backgroundColor = color;
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace MiniGame.AA
             // Zero would divide by zero, so nothing is placed.
             if (number > 0)
             {
-                var speed = (int) (360 / number);
+                var speed = 360 / number;
                 for (var i = 0; i <= 360 - speed; i += speed)
                 {
                     gameObject.transform.eulerAngles = new Vector3 (0, 0,
@@ -82,7 +82,7 @@ namespace MiniGame.AA
         public void SetHitFinish (int number, bool enableNumber = true)
         {
             // Parented to the circle so the ball turns with it.
-            var temp = Instantiate (circle_player, pos_initCreateHitShoot, circle_player.transform.rotation) as GameObject;
+            var temp = Instantiate (circle_player, pos_initCreateHitShoot, circle_player.transform.rotation);
             temp.transform.SetParent (transform);
             // SetParent keeps world scale by default, so the local scale is reset to 1.
             temp.transform.localScale = new Vector3 (1, 1, 1);

@@ -59,7 +59,7 @@ namespace MiniGame.AA
             // A number of 1 or less creates no clones.
             for (var i = number - 1; i >= 1; i--)
             {
-                var temp = Instantiate (num_circle, transform.position, Quaternion.identity) as GameObject;
+                var temp = Instantiate (num_circle, transform.position, Quaternion.identity);
                 temp.transform.SetParent (transform);
                 temp.transform.localScale = new Vector3 (1, 1, 1);
                 temp.name = Constrains.numberNameHardCode + i;

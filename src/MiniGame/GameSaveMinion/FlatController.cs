@@ -47,8 +47,7 @@ namespace MiniGame.GameSaveMinion
 					{
 						this.curPosition = b2;
 					}
-					Transform transform = this.transform;
-					transform.localPosition += b;
+					this.transform.localPosition += b;
 				}
 			}
 			else if (Vector2.Distance(this.firstPosition, this.transform.localPosition) > FlatController.distantDrag && this.curStateFlat == FlatController.StateFlat.Drag)

@@ -102,7 +102,7 @@ namespace MiniGame.GameSaveMinion
 				yield break;
 			}
 			// E.g. score 10 with 1 s gives 0.1 s per step; score 2 gives 0.5, capped to 0.3.
-			float deltaTime = duration / (float)score;
+			float deltaTime = duration / score;
 			if (deltaTime > 0.3f)
 			{
 				deltaTime = 0.3f;
@@ -117,7 +117,6 @@ namespace MiniGame.GameSaveMinion
 				yield return new WaitForSeconds(deltaTime);
 				i++;
 			}
-			yield break;
 		}
 
 		public void GameOver()

@@ -130,7 +130,6 @@ namespace MiniGame.GameSaveMinion
 			}
 			MoveConst.activeGlobal = true;
 			this.Tutorial.gameObject.SetActive(false);
-			yield break;
 		}
 
 		public static Gameplay instance = null;

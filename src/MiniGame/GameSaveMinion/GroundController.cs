@@ -102,8 +102,6 @@ namespace MiniGame.GameSaveMinion
                 if (Gameplay.instance.score < 100)
                     return (15 > Random.Range(0, 100));
             }
-            if (previous1 != 0 && previous2 != 0)
-                return false;
             return false;
         }
 

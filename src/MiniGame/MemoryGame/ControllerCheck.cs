@@ -6,10 +6,6 @@ namespace MiniGame.MemoryGame
 {
 	public class ControllerCheck : MonoBehaviour
 	{
-		public ControllerCheck()
-		{
-		}
-
 		/// <summary>
 		/// Clicks count only while the panel is in its answer phase (after the flash sequence sets
 		/// wait).
@@ -55,18 +51,14 @@ namespace MiniGame.MemoryGame
 		private IEnumerator waitNext()
 		{
 			yield return new WaitForSeconds(1f);
-			Transform parent = base.transform.parent;
-			parent.GetComponent<ControllerPanel>().loadNext();
+			base.transform.parent.GetComponent<ControllerPanel>().loadNext();
 			ControllerMenu.instance.UpdateScore();
-			yield break;
 		}
 
 		private IEnumerator waitFail()
 		{
 			yield return new WaitForSeconds(1f);
-			Transform parent = base.transform.parent;
 			ControllerMenu.instance.GameOver();
-			yield break;
 		}
 
 		/// <summary>

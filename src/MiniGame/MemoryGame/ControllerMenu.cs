@@ -5,10 +5,6 @@ namespace MiniGame.MemoryGame
 {
 	public class ControllerMenu : MonoBehaviour
 	{
-		public ControllerMenu()
-		{
-		}
-
 		/// <summary>
 		/// Set in Awake so tiles and the panel can reach the menu before any Start runs.
 		/// </summary>

@@ -7,10 +7,6 @@ namespace MiniGame.MemoryGame
 {
 	public class ControllerPanel : MonoBehaviour
 	{
-		public ControllerPanel()
-		{
-		}
-
 		private void Start()
 		{
 			GlobalVariableMiniGame.isPlayMiniGame = true;
@@ -58,10 +54,6 @@ namespace MiniGame.MemoryGame
 				// holds its value.
 				this.timeCountDown -= Time.deltaTime;
 			}
-			else
-			{
-				this.timeCountDown = this.timeCountDown;
-			}
 			if (this.timeCountDown > 0f)
 			{
 				// Shows the whole seconds, so 4.73 shows "4", 12.5 shows "12"; below 1 it shows "0".
@@ -73,10 +65,7 @@ namespace MiniGame.MemoryGame
 			{
 				return;
 			}
-			if (!this.isOutOftime)
-			{
-				this.isOutOftime = true;
-			}
+			this.isOutOftime = true;
 			ControllerMenu.instance.GameOver();
 		}
 
@@ -89,12 +78,12 @@ namespace MiniGame.MemoryGame
 			ControllerPanel.wait = false;
 			ControllerPanel.checkStt = false;
 			// Time allowed equals tiles to find, one second each, e.g. 5 tiles gives 5 seconds.
-			this.timeCountDown = (float)findOk;
-			this.sTime.maxValue = (float)ControllerPanel.find;
+			this.timeCountDown = findOk;
+			this.sTime.maxValue = ControllerPanel.find;
 			// Cells fill the panel width less 150 units, e.g. 750 wide with 3 columns gives
 			// 200-unit cells.
 			this.sizePanel = base.GetComponent<RectTransform>().sizeDelta.x - 150f;
-			this.cellSize = this.sizePanel / (float)tmp;
+			this.cellSize = this.sizePanel / tmp;
 			base.GetComponent<GridLayoutGroup>().constraintCount = tmp;
 			base.GetComponent<GridLayoutGroup>().cellSize = new Vector2(this.cellSize, this.cellSize);
 			this.sizeMap = tmp * tmp;
@@ -147,12 +136,10 @@ namespace MiniGame.MemoryGame
 			int xh = 0;
 			while (xh < base.transform.childCount)
 			{
-				GameObject bt = base.transform.GetChild(xh).gameObject;
-				Object.Destroy(bt);
+				Object.Destroy(base.transform.GetChild(xh).gameObject);
 				xh++;
 			}
 			yield return new WaitForEndOfFrame();
-			yield break;
 		}
 
 		/// <summary>
@@ -176,7 +163,6 @@ namespace MiniGame.MemoryGame
 				}
 				yield return new WaitForEndOfFrame();
 			}
-			yield break;
 		}
 
 		/// <summary>
@@ -209,7 +195,6 @@ namespace MiniGame.MemoryGame
 			ControllerPanel.wait = true;
 			yield return new WaitForSeconds(1f);
 			ControllerPanel.checkStt = true;
-			yield break;
 		}
 
 		public void loadFail()
@@ -220,7 +205,7 @@ namespace MiniGame.MemoryGame
 				this.checkGO = 0;
 			}
 			ControllerPanel.checkStt = false;
-			this.timeCountDown = (float)(ControllerPanel.find + 1);
+			this.timeCountDown = ControllerPanel.find + 1;
 			ControllerCheck.i = 0;
 			base.StartCoroutine(this.DeleteMap());
 			this.CreateMap(this.tmpCol, ControllerPanel.find);

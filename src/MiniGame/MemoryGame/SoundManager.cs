@@ -4,10 +4,6 @@ namespace MiniGame.MemoryGame
 {
 	public class SoundManager : MonoBehaviour
 	{
-		public SoundManager()
-		{
-		}
-
 		/// <summary>
 		/// Scene-local wrapper that forwards clips to the shared mini-game sound player.
 		/// </summary>
