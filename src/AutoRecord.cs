@@ -126,23 +126,23 @@ public class AutoRecord : MonoBehaviour
 		if (samplesRecorded < 0)
 			return 0;
 		float[] clipData = new float[samplesRecorded];
-		float a = 0;
+		float sum = 0;
 		cacheClip.GetData (clipData, cacheStamp);
 		foreach (float s in clipData) {
-			a += Mathf.Abs (s);
+			sum += Mathf.Abs (s);
 		}
-		return (a) / samplesRecorded;
+		return sum / samplesRecorded;
 	}
 
 	private float GetAveragedVolume (int sizeFrame = 256)
 	{
 		float[] clipData = new float[sizeFrame];
-		float a = 0;
+		float sum = 0;
 		cacheClip.GetData (clipData, 0);
 		foreach (float s in clipData) {
-			a += Mathf.Abs (s);
+			sum += Mathf.Abs (s);
 		}
-		return a / sizeFrame;
+		return sum / sizeFrame;
 	}
 
 	public IEnumerator ReplayRecord ()

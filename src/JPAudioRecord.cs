@@ -39,7 +39,7 @@ public class JPAudioRecord : MonoBehaviour
 	public float sensitivityHigh = 0.04f;
 	public float sensitivityLow = 0.003f;
 
-	int stampleSize = 756;
+	int sampleSize = 756;
 
 	List<float> recordList = new List<float> ();
 
@@ -93,10 +93,10 @@ public class JPAudioRecord : MonoBehaviour
 	{
 		if (state == JPAudioRecord.State.defauls) {
 			log.text = "State.defauls";
-			Volume = GetAveragedVolume (stampleSize);
+			Volume = GetAveragedVolume (sampleSize);
 			if (Volume > sensitivityHigh) {
 				// Backs up one frame of samples so the loud onset is included.
-				startStamp = currentSample () - stampleSize;
+				startStamp = currentSample () - sampleSize;
 				timesMinsound = 0;
 				state = JPAudioRecord.State.recording;
 				// Silence is checked every 0.3 s. Four quiet checks in a row, about 1.2 s, end the
@@ -105,7 +105,7 @@ public class JPAudioRecord : MonoBehaviour
 			}
 		} else if (state == JPAudioRecord.State.recording) {
 			log.text = "State.recording";
-			Volume = GetAveragedVolume (stampleSize);
+			Volume = GetAveragedVolume (sampleSize);
 			timecountCheckRecord -= Time.deltaTime;
 			if (timecountCheckRecord < 0) {
 				timecountCheckRecord = 0.3f;
@@ -142,13 +142,13 @@ public class JPAudioRecord : MonoBehaviour
 	private float GetAveragedVolume (int sizeFrame = 256)
 	{
 		float[] clipData = new float[sizeFrame];
-		float a = 0;
+		float sum = 0;
 		// Reads the most recent samples the source is playing, not a fixed offset in the clip.
 		audio.GetOutputData (clipData, 0);
 		foreach (float s in clipData) {
-			a += Mathf.Abs (s);
+			sum += Mathf.Abs (s);
 		}
-		return a / sizeFrame;
+		return sum / sizeFrame;
 	}
 
 	IEnumerator ReplayRecord ()

@@ -255,10 +255,10 @@ public class MiniGameTests : GameTest
 	List<int> Recycled (float seconds)
 	{
 		var types = new List<int> ();
-		GroundFlatController last = GroundController.instant.GetCurrentEndFlat ();
+		GroundFlatController last = GroundController.instance.GetCurrentEndFlat ();
 		for (float t = 0; t < seconds; t += 0.1f) {
 			Run ("wait 0.1");
-			GroundFlatController end = GroundController.instant.GetCurrentEndFlat ();
+			GroundFlatController end = GroundController.instance.GetCurrentEndFlat ();
 			if (end != last)
 				types.Add (end.type);
 			last = end;
@@ -297,7 +297,7 @@ public class MiniGameTests : GameTest
 	{
 		Load (Scenes.GameSaveMinion);
 		Run ("wait 3");
-		GroundFlatController trap = GroundController.instant.GetCurrentTrap ();
+		GroundFlatController trap = GroundController.instance.GetCurrentTrap ();
 		Transform[] blocks = Enumerable.Range (1, 5).Select (i => Find ("Block" + i).transform).ToArray ();
 		Vector3[] slots = blocks.Select (b => b.localPosition).ToArray ();
 		// During the tutorial a wrong block goes back to its own slot.
@@ -312,7 +312,7 @@ public class MiniGameTests : GameTest
 
 		// After it, a wrong block goes back and the blocks move on a slot.
 		Run ("wait 1");
-		trap = GroundController.instant.GetCurrentTrap ();
+		trap = GroundController.instance.GetCurrentTrap ();
 		int wrong = trap.type % 5 + 1;
 		slots = blocks.Select (b => b.localPosition).ToArray ();
 		Run ("press Block" + wrong, "release", "wait 0.5");

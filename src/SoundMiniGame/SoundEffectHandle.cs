@@ -45,19 +45,19 @@ namespace SoundMiniGame
 				}
 			}
 
-			GameObject _obj1 = Instantiate(obj_Sound,pos,Quaternion.identity);
-			_obj1.transform.parent = this.transform;
-			StartCoroutine (wait (_obj1, timeToPlay));
-			list_ObjSound.Add (_obj1);
-			return _obj1.GetComponent<AudioSource>();
+			GameObject _newObj = Instantiate(obj_Sound,pos,Quaternion.identity);
+			_newObj.transform.parent = this.transform;
+			StartCoroutine (wait (_newObj, timeToPlay));
+			list_ObjSound.Add (_newObj);
+			return _newObj.GetComponent<AudioSource>();
 		}
 
-		IEnumerator wait (GameObject obj_Sound, float fTime)
+		IEnumerator wait (GameObject obj, float fTime)
 		{
 			yield return new WaitForSeconds (fTime);
 			// Removing the clip lets a play-only clip be played again once no copy of it still plays.
-			AudioClip clip = obj_Sound.GetComponent<AudioSource>().clip;
-			obj_Sound.SetActive (false);
+			AudioClip clip = obj.GetComponent<AudioSource>().clip;
+			obj.SetActive (false);
 			if (!list_ObjSound.Exists (o => o.activeInHierarchy && o.GetComponent<AudioSource>().clip == clip))
 				list_AudioPlayOnly.Remove (clip);
 		}

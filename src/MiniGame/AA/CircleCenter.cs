@@ -66,11 +66,11 @@ namespace MiniGame.AA
             // Zero would divide by zero, so nothing is placed.
             if (number > 0)
             {
-                var speed = 360 / number;
-                for (var i = 0; i <= 360 - speed; i += speed)
+                var step = 360 / number;
+                for (var i = 0; i <= 360 - step; i += step)
                 {
                     gameObject.transform.eulerAngles = new Vector3 (0, 0,
-                                                                    gameObject.transform.eulerAngles.z + speed);
+                                                                    gameObject.transform.eulerAngles.z + step);
                     // Number 0 with hidden text marks a preset ball. It never triggers the win
                     // check.
                     SetHitFinish (0, false);
@@ -82,14 +82,14 @@ namespace MiniGame.AA
         public void SetHitFinish (int number, bool enableNumber = true)
         {
             // Parented to the circle so the ball turns with it.
-            var temp = Instantiate (circle_player, pos_initCreateHitShoot, circle_player.transform.rotation);
-            temp.transform.SetParent (transform);
+            var ball = Instantiate (circle_player, pos_initCreateHitShoot, circle_player.transform.rotation);
+            ball.transform.SetParent (transform);
             // SetParent keeps world scale by default, so the local scale is reset to 1.
-            temp.transform.localScale = new Vector3 (1, 1, 1);
-            temp.SetActive (true);
-            var lineHit = temp.GetComponentInChildren <LineHitShoot> ();
+            ball.transform.localScale = new Vector3 (1, 1, 1);
+            ball.SetActive (true);
+            var lineHit = ball.GetComponentInChildren <LineHitShoot> ();
             lineHit.setHitLine = true;
-            var textnum = temp.GetComponentInChildren <NumberObj> ();
+            var textnum = ball.GetComponentInChildren <NumberObj> ();
             textnum.setNumber (number);
             textnum.setDisableNum (enableNumber);
 
@@ -103,7 +103,7 @@ namespace MiniGame.AA
             {
                 return;
             }
-            var imageMy = temp.GetComponent <Image> ();
+            var imageMy = ball.GetComponent <Image> ();
             imageMy.color = Utils.colorMyCircle;
         }
 

@@ -38,8 +38,8 @@ namespace MiniGame.AA
             }
             // The float range includes 3.0, so the cast gives 0 to 3. Only 1 turns right, so
             // roughly one level in three rotates right.
-            var variable = (int) Random.Range (0.0f, 3.0f);
-            if (variable == 1)
+            var direction = (int) Random.Range (0.0f, 3.0f);
+            if (direction == 1)
             {
                 circleCenter.setRotateRight = true;
             }

@@ -9,12 +9,12 @@ namespace MiniGame.AA
     /// </summary>
     public class Medal : MonoBehaviour
     {
-        private int xx = 0;
+        private int tens = 0;
 
         private void Awake ()
         {
-            xx = PlayerPrefs.GetInt ("HighLevel") / 10;
-            switch (xx)
+            tens = PlayerPrefs.GetInt ("HighLevel") / 10;
+            switch (tens)
             {
                 case 0:
                     GetComponent <Image> ().color = Color.black;

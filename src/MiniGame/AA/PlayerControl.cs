@@ -59,13 +59,13 @@ namespace MiniGame.AA
             // A number of 1 or less creates no clones.
             for (var i = number - 1; i >= 1; i--)
             {
-                var temp = Instantiate (num_circle, transform.position, Quaternion.identity);
-                temp.transform.SetParent (transform);
-                temp.transform.localScale = new Vector3 (1, 1, 1);
-                temp.name = Constrains.numberNameHardCode + i;
+                var ball = Instantiate (num_circle, transform.position, Quaternion.identity);
+                ball.transform.SetParent (transform);
+                ball.transform.localScale = new Vector3 (1, 1, 1);
+                ball.name = Constrains.numberNameHardCode + i;
 
-                var tem = temp.GetComponentInChildren <NumberObj> ();
-                tem.setNumber (i);
+                var ballNumber = ball.GetComponentInChildren <NumberObj> ();
+                ballNumber.setNumber (i);
             }
             // Waits one frame so the GridLayoutGroup lays the balls out. Then it is disabled so
             // those positions stay fixed as balls are destroyed.
@@ -89,15 +89,15 @@ namespace MiniGame.AA
             SoundManager.instance.play_soundClick ();
 
             //xu li obj circle vao cai o giua
-            var chil = gameObject.GetComponentsInChildren <Transform> ();
+            var children = gameObject.GetComponentsInChildren <Transform> ();
             for (var i = numPlayer; i >= 1; i--)
             {
-                foreach (var t in chil)
+                foreach (var t in children)
                 {
                     if (t.gameObject.name.Contains ("" + i))
                     {
-                        var cir = objCenter.GetComponent <CircleCenter> ();
-                        cir.SetHitFinish (i);
+                        var circle = objCenter.GetComponent <CircleCenter> ();
+                        circle.SetHitFinish (i);
                         Destroy (t.gameObject);
                         numPlayer--;
                         // One ball per call, and numPlayer drops by one to match.

@@ -6,7 +6,7 @@ namespace MiniGame.GameSaveMinion
 	{
 		private void Start()
 		{
-			CallTutorial.incetant = this;
+			CallTutorial.instance = this;
 		}
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace MiniGame.GameSaveMinion
 
 		public float Xshow = 1.17f;
 
-		public static CallTutorial incetant;
+		public static CallTutorial instance;
 
 		private bool isShowed;
 	}

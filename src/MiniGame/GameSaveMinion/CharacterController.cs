@@ -14,7 +14,7 @@ namespace MiniGame.GameSaveMinion
 			{
 				this.falling = true;
 				SoundManager.instance.play_Fall_down();
-				DevilController.instant.Eating();
+				DevilController.instance.Eating();
 			}
 			if (this.transform.localPosition.y < this.DEAD_HIGH && this.alive)
 			{

@@ -32,13 +32,13 @@ namespace MiniGame.GameSaveMinion
 		private CycleElement GetCurrentFistFlat()
 		{
 			// Start values of ±1000 assume elements stay inside that x range, or null is returned.
-			float num = 1000f;
+			float minX = 1000f;
 			CycleElement result = null;
 			foreach (var current in this.listElement)
 			{
-				if (current.transform.localPosition.x < num)
+				if (current.transform.localPosition.x < minX)
 				{
-					num = current.transform.localPosition.x;
+					minX = current.transform.localPosition.x;
 					result = current;
 				}
 			}
@@ -47,13 +47,13 @@ namespace MiniGame.GameSaveMinion
 
 		private CycleElement GetCurrentEndFlat()
 		{
-			float num = -1000f;
+			float maxX = -1000f;
 			CycleElement result = null;
 			foreach (var current in this.listElement)
 			{
-				if (current.transform.localPosition.x >= num)
+				if (current.transform.localPosition.x >= maxX)
 				{
-					num = current.transform.localPosition.x;
+					maxX = current.transform.localPosition.x;
 					result = current;
 				}
 			}

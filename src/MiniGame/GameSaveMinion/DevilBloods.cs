@@ -9,7 +9,7 @@ namespace MiniGame.GameSaveMinion
 		/// </summary>
 		public void ShowBlood()
 		{
-			DevilController.instant.ShowBlood();
+			DevilController.instance.ShowBlood();
 		}
 	}
 }

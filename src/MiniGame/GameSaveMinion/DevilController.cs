@@ -6,7 +6,7 @@ namespace MiniGame.GameSaveMinion
 	{
 		private void Start()
 		{
-			DevilController.instant = this;
+			DevilController.instance = this;
 			this.Normal();
 		}
 
@@ -42,6 +42,6 @@ namespace MiniGame.GameSaveMinion
 		[SerializeField]
 		private GameObject blood;
 
-		public static DevilController instant;
+		public static DevilController instance;
 	}
 }

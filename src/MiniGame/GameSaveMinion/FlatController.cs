@@ -34,26 +34,26 @@ namespace MiniGame.GameSaveMinion
 				if (FlatController.draging == this && this.curStateFlat == FlatController.StateFlat.Drag && Physics.Raycast(this.ray, out this.hit))
 				{
 					this.transform.localScale = new Vector3(1.22f, 1.22f, 1.22f);
-					Vector3 b = Vector3.zero;
-					Vector3 b2 = new Vector3(this.hit.point.x, this.hit.point.y, this.transform.localPosition.z);
+					Vector3 move = Vector3.zero;
+					Vector3 point = new Vector3(this.hit.point.x, this.hit.point.y, this.transform.localPosition.z);
 					// Moves by pointer delta since last frame; the first frame only records the
 					// point, so the block does not jump.
 					if (this.curPosition != this.POSITIONDEFAUL)
 					{
-						b = b2 - this.curPosition;
-						this.curPosition = b2;
+						move = point - this.curPosition;
+						this.curPosition = point;
 					}
 					else
 					{
-						this.curPosition = b2;
+						this.curPosition = point;
 					}
-					this.transform.localPosition += b;
+					this.transform.localPosition += move;
 				}
 			}
 			else if (Vector2.Distance(this.firstPosition, this.transform.localPosition) > FlatController.distantDrag && this.curStateFlat == FlatController.StateFlat.Drag)
 			{
 				this.transform.localScale = Vector3.one;
-				this.target = GroundController.instant.GetCurrentTrap();
+				this.target = GroundController.instance.GetCurrentTrap();
 				if (this.target != null)
 				{
 					SoundManager.instance.play_Slide();
@@ -67,10 +67,10 @@ namespace MiniGame.GameSaveMinion
 				// MoveSpeeds of 10 per FixedUpdate is large enough to reach the target in one step
 				// at typical scene scale.
 				this.transform.localPosition = Vector3.MoveTowards(this.transform.localPosition, this.target.transform.localPosition, this.MoveSpeeds);
-				float num = Vector2.Distance(this.transform.localPosition, this.target.transform.localPosition);
-				if (num <= this.mindistant)
+				float distance = Vector2.Distance(this.transform.localPosition, this.target.transform.localPosition);
+				if (distance <= this.mindistant)
 				{
-					this.mindistant = num;
+					this.mindistant = distance;
 				}
 				// Arrival is judged by closest approach under 0.015, so an overshoot still counts.
 				if (this.mindistant < FlatController.DISTANT_DRAP)
@@ -96,10 +96,10 @@ namespace MiniGame.GameSaveMinion
 			else if (this.curStateFlat == FlatController.StateFlat.moveBack)
 			{
 				this.transform.localPosition = Vector3.MoveTowards(this.transform.localPosition, this.firstPosition, 0.1f);
-				float num2 = Vector2.Distance(this.transform.localPosition, this.firstPosition);
-				if (num2 <= this.mindistant)
+				float distance = Vector2.Distance(this.transform.localPosition, this.firstPosition);
+				if (distance <= this.mindistant)
 				{
-					this.mindistant = num2;
+					this.mindistant = distance;
 				}
 				if (this.mindistant < FlatController.DISTANT_DRAP)
 				{

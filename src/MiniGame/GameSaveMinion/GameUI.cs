@@ -10,17 +10,17 @@ namespace MiniGame.GameSaveMinion
 		/// </summary>
 		private void Awake()
 		{
-			if (GameUI.instence == null)
+			if (GameUI.instance == null)
 			{
-				GameUI.instence = this;
+				GameUI.instance = this;
 			}
 		}
 
 		private void Start()
 		{
-			if (GameUI.instence == null)
+			if (GameUI.instance == null)
 			{
-				GameUI.instence = this;
+				GameUI.instance = this;
 			}
 		}
 
@@ -145,6 +145,6 @@ namespace MiniGame.GameSaveMinion
 		[SerializeField]
 		private JPUIButton replayBtn;
 
-		public static GameUI instence;
+		public static GameUI instance;
 	}
 }

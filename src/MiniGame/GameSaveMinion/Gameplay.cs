@@ -56,7 +56,7 @@ namespace MiniGame.GameSaveMinion
 		{
 			SoundManager.instance.play_Begin_game();
 			this.state = Gameplay.GameState.playing;
-			GameUI.instence.HideMenu();
+			GameUI.instance.HideMenu();
 			this.StartTime = DateTime.Now;
 		}
 
@@ -92,9 +92,9 @@ namespace MiniGame.GameSaveMinion
 
 		public void AddTutorialTimesShow()
 		{
-			int num = this.GetTutorialTimesShow();
-			num++;
-			PlayerPrefs.SetInt(this.strshowTutorial, num);
+			int times = this.GetTutorialTimesShow();
+			times++;
+			PlayerPrefs.SetInt(this.strshowTutorial, times);
 		}
 
 		public int GetTutorialTimesShow()

@@ -9,7 +9,7 @@ namespace MiniGame.GameSaveMinion
     /// </summary>
     public class GroundController : MonoBehaviour
     {
-        public static GroundController instant;
+        public static GroundController instance;
 
 
         [SerializeField]
@@ -27,7 +27,7 @@ namespace MiniGame.GameSaveMinion
         // Use this for initialization
         void Start()
         {
-            instant = this;
+            instance = this;
 
             //Setup position 
             startPosition = new Vector3(-5.27f, 0.93f, -0.3f);
@@ -120,7 +120,7 @@ namespace MiniGame.GameSaveMinion
                         ResetPosition(flat.transform);
                         flat.Active(1);
                         previous1 = flat.type;
-                        CallTutorial.incetant.activeShowTutorial = true;
+                        CallTutorial.instance.activeShowTutorial = true;
                         return true;
                     }
                 }
@@ -137,14 +137,14 @@ namespace MiniGame.GameSaveMinion
         {
             // Finds the leftmost trap. 1000 acts as the starting bound, and the result is null
             // when no tile is a trap.
-            float _temp = 1000;
+            float _minX = 1000;
             GroundFlatController _trap = null;
             foreach (GroundFlatController g in ListGroundFlat)
             {
                 if (g.type != 0)
-                    if (g.transform.localPosition.x < _temp)
+                    if (g.transform.localPosition.x < _minX)
                     {
-                        _temp = g.transform.localPosition.x;
+                        _minX = g.transform.localPosition.x;
                         _trap = g;
                     }
             }
@@ -153,18 +153,18 @@ namespace MiniGame.GameSaveMinion
 
         public GroundFlatController GetCurrentEndFlat()
         {
-            float _temp = -1000;
-            GroundFlatController _trap = null;
+            float _maxX = -1000;
+            GroundFlatController _end = null;
             foreach (GroundFlatController g in ListGroundFlat)
             {
                 // Because of >=, a tie goes to the later tile in the list.
-                if (g.transform.localPosition.x >= _temp)
+                if (g.transform.localPosition.x >= _maxX)
                 {
-                    _temp = g.transform.localPosition.x;
-                    _trap = g;
+                    _maxX = g.transform.localPosition.x;
+                    _end = g;
                 }
             }
-            return _trap;
+            return _end;
         }
     }
 }

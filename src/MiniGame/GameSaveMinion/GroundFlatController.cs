@@ -28,7 +28,7 @@ namespace MiniGame.GameSaveMinion
 
         void Update()
         {
-            GroundController.instant.CheckResetPosition(this);
+            GroundController.instance.CheckResetPosition(this);
         }
 
         void Start()

@@ -13,17 +13,17 @@ namespace MiniGame.MemoryGame
 		public void OnClick()
 		{
 			// A round already won takes no more clicks.
-			if (ControllerPanel.wait && ControllerCheck.i < ControllerPanel.find)
+			if (ControllerPanel.wait && ControllerCheck.found < ControllerPanel.find)
 			{
 				ControllerCheck.checkTips = true;
 				// stt is true only for tiles chosen in CreateMap; a correct tile is disabled so it
 				// cannot be counted twice.
 				if (this.stt)
 				{
-					ControllerCheck.i++;
-					Button component = base.transform.GetComponent<Button>();
-					component.image.sprite = this.mtSoi;
-					component.enabled = false;
+					ControllerCheck.found++;
+					Button button = base.transform.GetComponent<Button>();
+					button.image.sprite = this.mtSoi;
+					button.enabled = false;
 					SoundManager.instance.play_soundClick();
 				}
 				else
@@ -32,14 +32,14 @@ namespace MiniGame.MemoryGame
 					// one second later.
 					ControllerPanel.checkStt = false;
 					ControllerPanel.wait = false;
-					Button component = base.transform.GetComponent<Button>();
-					component.image.sprite = this.sFail;
+					Button button = base.transform.GetComponent<Button>();
+					button.image.sprite = this.sFail;
 					SoundManager.instance.play_soundLose();
 					base.StartCoroutine(this.waitFail());
 				}
 				// Checked after every click, so the last correct tile of a round triggers the next
 				// level.
-				if (ControllerCheck.i == ControllerPanel.find)
+				if (ControllerCheck.found == ControllerPanel.find)
 				{
 					ControllerPanel.checkStt = false;
 					SoundManager.instance.play_soundWin();
@@ -65,7 +65,7 @@ namespace MiniGame.MemoryGame
 		/// Shared count of correct picks this round; ControllerPanel resets it to 0 for each new
 		/// map.
 		/// </summary>
-		public static int i;
+		public static int found;
 
 		public static bool checkTips;
 

@@ -12,7 +12,7 @@ namespace MiniGame.MemoryGame
 			GlobalVariableMiniGame.isPlayMiniGame = true;
 			this.tmpCol = 3;
 			ControllerPanel.find = 3;
-			ControllerCheck.i = 0;
+			ControllerCheck.found = 0;
 			this.CreateMap(this.tmpCol, ControllerPanel.find);
 			this.isOutOftime = false;
 		}
@@ -32,13 +32,13 @@ namespace MiniGame.MemoryGame
 				Time.timeScale = 1f;
 			}
 			// Shows how many tiles remain to be found, e.g. find 5 with 2 picked gives " 3 ".
-			this.tFind.text = " " + (ControllerPanel.find - ControllerCheck.i).ToString() + " ";
+			this.tFind.text = " " + (ControllerPanel.find - ControllerCheck.found).ToString() + " ";
 			if (ControllerPanel.wait)
 			{
 				if (ControllerCheck.checkTips)
 				{
 					this.goTipsGame.SetActive(false);
-					if (ControllerCheck.i == ControllerPanel.find)
+					if (ControllerCheck.found == ControllerPanel.find)
 					{
 						ControllerPanel.checkStt = false;
 						this.nextMap.SetActive(true);
@@ -70,10 +70,10 @@ namespace MiniGame.MemoryGame
 		}
 
 		/// <summary>
-		/// Builds a tmp×tmp grid and picks findOk distinct tiles to remember; findOk must not
-		/// exceed tmp*tmp or the pick loop never ends.
+		/// Builds a columns×columns grid and picks findOk distinct tiles to remember; findOk must not
+		/// exceed columns*columns or the pick loop never ends.
 		/// </summary>
-		public void CreateMap(int tmp, int findOk)
+		public void CreateMap(int columns, int findOk)
 		{
 			ControllerPanel.wait = false;
 			ControllerPanel.checkStt = false;
@@ -83,10 +83,10 @@ namespace MiniGame.MemoryGame
 			// Cells fill the panel width less 150 units, e.g. 750 wide with 3 columns gives
 			// 200-unit cells.
 			this.sizePanel = base.GetComponent<RectTransform>().sizeDelta.x - 150f;
-			this.cellSize = this.sizePanel / tmp;
-			base.GetComponent<GridLayoutGroup>().constraintCount = tmp;
+			this.cellSize = this.sizePanel / columns;
+			base.GetComponent<GridLayoutGroup>().constraintCount = columns;
 			base.GetComponent<GridLayoutGroup>().cellSize = new Vector2(this.cellSize, this.cellSize);
-			this.sizeMap = tmp * tmp;
+			this.sizeMap = columns * columns;
 			for (int i = 0; i < this.sizeMap; i++)
 			{
 				GameObject gameObject = Object.Instantiate<GameObject>(this.goPosts, base.transform.position, Quaternion.identity);
@@ -103,24 +103,24 @@ namespace MiniGame.MemoryGame
 				this.indexP[j] = j;
 				this.listRandom.Add(j);
 			}
-			this.p = new int[findOk];
-			int num = 0;
-			for (int k = 0; k < this.p.Length; k++)
+			this.picked = new int[findOk];
+			int count = 0;
+			for (int k = 0; k < this.picked.Length; k++)
 			{
-				this.p[k] = -1;
+				this.picked[k] = -1;
 			}
 			// Each pick is removed from listRandom, so chosen indices are always distinct.
-			while (num < findOk)
+			while (count < findOk)
 			{
-				for (int l = 0; l < this.p.Length; l++)
+				for (int l = 0; l < this.picked.Length; l++)
 				{
-					this.r = Random.Range(0, this.listRandom.Count);
-					this.r = this.listRandom[this.r];
-					if (this.p[l] == -1)
+					this.pick = Random.Range(0, this.listRandom.Count);
+					this.pick = this.listRandom[this.pick];
+					if (this.picked[l] == -1)
 					{
-						num++;
-						this.p[l] = this.r;
-						this.listRandom.Remove(this.r);
+						count++;
+						this.picked[l] = this.pick;
+						this.listRandom.Remove(this.pick);
 					}
 				}
 			}
@@ -133,11 +133,11 @@ namespace MiniGame.MemoryGame
 		/// </summary>
 		private IEnumerator DeleteMap()
 		{
-			int xh = 0;
-			while (xh < base.transform.childCount)
+			int index = 0;
+			while (index < base.transform.childCount)
 			{
-				Object.Destroy(base.transform.GetChild(xh).gameObject);
-				xh++;
+				Object.Destroy(base.transform.GetChild(index).gameObject);
+				index++;
 			}
 			yield return new WaitForEndOfFrame();
 		}
@@ -171,25 +171,25 @@ namespace MiniGame.MemoryGame
 		/// </summary>
 		private IEnumerator changeColor()
 		{
-			for (int i = 0; i < this.p.Length; i++)
+			for (int i = 0; i < this.picked.Length; i++)
 			{
 				// Taken right after creation, while old tiles pending destruction still come first,
 				// so the new tiles are the last sizeMap children, in the same order as p.
-				Button bt = base.transform.GetChild(base.transform.childCount - this.sizeMap + this.p[i]).GetComponent<Button>();
+				Button bt = base.transform.GetChild(base.transform.childCount - this.sizeMap + this.picked[i]).GetComponent<Button>();
 				bt.image.sprite = this.mtCuu;
 			}
 			yield return new WaitForSeconds(1f);
-			for (int i = 0; i < this.p.Length; i++)
+			for (int i = 0; i < this.picked.Length; i++)
 			{
-				Button bt = base.transform.GetChild(this.p[i]).GetComponent<Button>();
+				Button bt = base.transform.GetChild(this.picked[i]).GetComponent<Button>();
 				bt.image.sprite = this.mtSoi;
 			}
 			yield return new WaitForSeconds(1f);
-			for (int i = 0; i < this.p.Length; i++)
+			for (int i = 0; i < this.picked.Length; i++)
 			{
-				Button bt = base.transform.GetChild(this.p[i]).GetComponent<Button>();
+				Button bt = base.transform.GetChild(this.picked[i]).GetComponent<Button>();
 				bt.image.sprite = this.mtCuu;
-				GameObject go = base.transform.GetChild(this.p[i]).gameObject;
+				GameObject go = base.transform.GetChild(this.picked[i]).gameObject;
 				go.GetComponent<ControllerCheck>().stt = true;
 			}
 			ControllerPanel.wait = true;
@@ -206,7 +206,7 @@ namespace MiniGame.MemoryGame
 			}
 			ControllerPanel.checkStt = false;
 			this.timeCountDown = ControllerPanel.find + 1;
-			ControllerCheck.i = 0;
+			ControllerCheck.found = 0;
 			base.StartCoroutine(this.DeleteMap());
 			this.CreateMap(this.tmpCol, ControllerPanel.find);
 		}
@@ -222,13 +222,13 @@ namespace MiniGame.MemoryGame
 				ControllerPanel.find++;
 				base.StartCoroutine(this.DeleteMap());
 				this.CreateMap(this.tmpCol, ControllerPanel.find);
-				ControllerCheck.i = 0;
+				ControllerCheck.found = 0;
 				return;
 			}
 			ControllerPanel.find++;
 			base.StartCoroutine(this.DeleteMap());
 			this.CreateMap(this.tmpCol, ControllerPanel.find);
-			ControllerCheck.i = 0;
+			ControllerCheck.found = 0;
 		}
 
 		public void reload()
@@ -242,7 +242,7 @@ namespace MiniGame.MemoryGame
 			ControllerPanel.find = 3;
 			base.StartCoroutine(this.DeleteMap());
 			this.CreateMap(this.tmpCol, ControllerPanel.find);
-			ControllerCheck.i = 0;
+			ControllerCheck.found = 0;
 		}
 
 		public GameObject goPosts;
@@ -251,9 +251,9 @@ namespace MiniGame.MemoryGame
 
 		public List<int> listRandom = new List<int>();
 
-		private int[] p;
+		private int[] picked;
 
-		private int r;
+		private int pick;
 
 		private float cellSize;
 
