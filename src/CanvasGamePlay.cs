@@ -67,7 +67,7 @@ public class CanvasGamePlay : MonoBehaviour
     {
          if(recordVid.isRecording) return;
          AdmobControl.hideBanner();
-        Application.LoadLevel("SelectMiniGames");
+        Application.LoadLevel(MinionTalking.Constrains.STR_SCENE_SELECTMINIGAMES);
     }
 
     public void BtnShop_Onclick()

@@ -44,7 +44,7 @@ public class CanvasGetCoinsFree : MonoBehaviour {
             if(result == ShowResult.Finished)
             {
                 // UpdateCoin is called with -100 as the reward for a finished ad.
-                GameTalkingManager.Instance.UpdateCoin(-100);
+                GameTalkingManager.Instance.UpdateCoin(-MinionTalking.Constrains.Coin_VideoAds_Reward);
                 ShowCoins();
             }
         };

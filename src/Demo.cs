@@ -55,6 +55,6 @@ public class Demo : MonoBehaviour {
 
     public void OnClick_Quit() {
         objPause.SetActive(false);
-        Application.LoadLevel ("SelectMiniGames");
+        Application.LoadLevel (MinionTalking.Constrains.STR_SCENE_SELECTMINIGAMES);
     }
 }

@@ -55,6 +55,6 @@ public class HandleGameOverMiniGame : MonoBehaviour {
     }
 
     public void OnClickQuit() {
-        Application.LoadLevel("SelectMiniGames");
+        Application.LoadLevel(MinionTalking.Constrains.STR_SCENE_SELECTMINIGAMES);
     }
 }

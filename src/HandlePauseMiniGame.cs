@@ -79,6 +79,6 @@ public class HandlePauseMiniGame : MonoBehaviour {
         GlobalVariableMiniGame.isPlayMiniGame = true;
 
         objPause.SetActive(false);
-        Application.LoadLevel ("SelectMiniGames");
+        Application.LoadLevel (MinionTalking.Constrains.STR_SCENE_SELECTMINIGAMES);
     }
 }

@@ -201,14 +201,14 @@ public class Inventor : MonoBehaviour
 		// Toggle state is read after the click, so isOn means the player just chose to equip.
 		if (btnEquip.isOn) 
 		{
-			textBtnEquip.text = "NotUse";
+			textBtnEquip.text = MinionTalking.Constrains.STR_ITEM_UNEQUIP;
 			minionItems.Equip(item);
 			item.status = ItemStatus.Used;
 			GameTalkingManager.Instance.UpdateStatusItemsData(new ItemStatusData(item.idItem,item.status));
 		}
 		else
 		{
-			textBtnEquip.text = "Use";
+			textBtnEquip.text = MinionTalking.Constrains.STR_ITEM_EQUIP;
 		    // Unequipping only acts on an item marked Used.
 		    if (item.status.Equals(ItemStatus.Used))
 		    {

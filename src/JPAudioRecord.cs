@@ -77,7 +77,7 @@ public class JPAudioRecord : MonoBehaviour
 	IEnumerator StartGetSoundFromMicrophone ()
 	{
 		// The 5-second clip loops, like the source that plays it, so positions wrap back to zero.
-		audio.clip = Microphone.Start (null, true, 5, 44100);
+		audio.clip = Microphone.Start (null, true, 5, FREQUENCY);
 		audio.mute = true;
 		audio.loop = true;
 

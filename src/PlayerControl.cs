@@ -104,15 +104,15 @@ public class PlayerControl : MonoBehaviour
         }
         switch(collider.tag)
         {
-            case "BodyCollider":
+            case MinionTalking.Constrains.TAG_BODY_COLLIDER:
                 m_isTouchInBody = true;
                 Laught();
                 break;
-            case "HeaderCollider":
+            case MinionTalking.Constrains.TAG_HEADER_COLLIDER:
                 m_isTouchInHead = true;
                 Hit();
                 break;
-            case "GiftBoxCollider":
+            case MinionTalking.Constrains.TAG_GIFTBOX_COLLIDER:
                 // The box only opens after PlayAnimIdleTakeBox has set this flag; opening clears
                 // it, so one gift opens once.
                 if(m_isPlayAnimGift)

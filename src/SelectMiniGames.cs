@@ -66,6 +66,6 @@ public class SelectMiniGames : MonoBehaviour
 	}
 	public void BtnClose_OnClick(){
 		// Reloads the main scene by name; it must be in the build settings.
-		Application.LoadLevel ("MainGamePlay");
+		Application.LoadLevel (MinionTalking.Constrains.STR_SCENE_GAMEPLAY);
 	}
 }

@@ -85,7 +85,7 @@ namespace MiniGame.AA
             var ball = Instantiate (circle_player, pos_initCreateHitShoot, circle_player.transform.rotation);
             ball.transform.SetParent (transform);
             // SetParent keeps world scale by default, so the local scale is reset to 1.
-            ball.transform.localScale = new Vector3 (1, 1, 1);
+            ball.transform.localScale = Vector3.one;
             ball.SetActive (true);
             var lineHit = ball.GetComponentInChildren <LineHitShoot> ();
             lineHit.setHitLine = true;

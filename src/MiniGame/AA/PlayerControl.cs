@@ -61,7 +61,7 @@ namespace MiniGame.AA
             {
                 var ball = Instantiate (num_circle, transform.position, Quaternion.identity);
                 ball.transform.SetParent (transform);
-                ball.transform.localScale = new Vector3 (1, 1, 1);
+                ball.transform.localScale = Vector3.one;
                 ball.name = Constrains.numberNameHardCode + i;
 
                 var ballNumber = ball.GetComponentInChildren <NumberObj> ();

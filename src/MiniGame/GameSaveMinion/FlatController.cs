@@ -133,7 +133,7 @@ namespace MiniGame.GameSaveMinion
 		private Vector3 curPosition = new Vector3(-1000f, -1000f, -1000f);
 
 		[HideInInspector]
-		public Vector3 firstPosition = new Vector3(0f, 0f, 0f);
+		public Vector3 firstPosition = Vector3.zero;
 
 		[HideInInspector]
 		public float MoveSpeeds = 10f;

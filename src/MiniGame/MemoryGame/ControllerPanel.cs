@@ -159,7 +159,7 @@ namespace MiniGame.MemoryGame
 				}
 				if (time <= 0f && tf != null)
 				{
-					tf.rotation = Quaternion.Euler(0f, 0f, 0f);
+					tf.rotation = Quaternion.identity;
 				}
 				yield return new WaitForEndOfFrame();
 			}
