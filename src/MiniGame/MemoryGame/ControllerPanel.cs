@@ -174,7 +174,7 @@ namespace MiniGame.MemoryGame
 			for (int i = 0; i < this.picked.Length; i++)
 			{
 				// Taken right after creation, while old tiles pending destruction still come first,
-				// so the new tiles are the last sizeMap children, in the same order as p.
+				// so the new tiles are the last sizeMap children, in the same order as picked.
 				Button bt = base.transform.GetChild(base.transform.childCount - this.sizeMap + this.picked[i]).GetComponent<Button>();
 				bt.image.sprite = this.mtCuu;
 			}
